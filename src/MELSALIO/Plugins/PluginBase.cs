@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using MELSALIO.Classes.Options;
 using MELSALIO.Classes;
+using MELSALIO.Controls;
 
 namespace MELSALIO.Plugins
 {

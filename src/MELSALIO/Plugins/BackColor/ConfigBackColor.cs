@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
+using MELSALIO.Controls;
 
 
 namespace MELSALIO.Plugins.BackColor

@@ -1,8 +1,9 @@
 using MELSALIO.Classes.Options;
 using System.Drawing;
-using MELSALIO.Classes.Rendering.Paint;
+using static MELSALIO.Classes.Rendering.Paint;
 using MELSALIO.Classes;
 using MELSALIO.Properties;
+using MELSALIO.Controls;
 
 namespace MELSALIO.Plugins.BackColor
 {

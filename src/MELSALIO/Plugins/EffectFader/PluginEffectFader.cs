@@ -4,6 +4,7 @@ using System.Drawing.Drawing2D;
 using MELSALIO.Classes.Options;
 using MELSALIO.Properties;
 using MELSALIO.Classes;
+using MELSALIO.Controls;
 
 namespace MELSALIO.Plugins.EffectFader
 {

@@ -5,7 +5,7 @@ using System.Resources;
 using System.IO;
 
 using MELSALIO.Classes;
-using MELSALIO.Classes.Forms;
+using MELSALIO.Controls;
 using MELSALIO.Classes.Rendering;
 using MELSALIO.Controls.Tracking.Forms;
 

@@ -4,13 +4,10 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using MELSALIO.Classes;
-using MELSALIO.Classes.Plugins;
 using MELSALIO.Classes.Options;
 using MELSALIO.Controls;
-using MELSALIO.Controls.Interfaces;
 using MELSALIO.Controls.ColorPicker;
 using MELSALIO.Controls.Tracking.Rect;
-using MELSALIO.Controls.Tracking.Rect.Designer;
 using MELSALIO.Controls.Tracking.Forms;
 
 namespace MELSALIO.Plugins.ImagesLocal

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using MELSALIO.Controls.Tracking.Forms;
+using MELSALIO.Controls;
 
 namespace MELSALIO.Plugins.PaintCalendar
 {
@@ -523,8 +524,8 @@ namespace MELSALIO.Plugins.PaintCalendar
 			// Set size of tracker control
 			trackLocation.RectMin=new RectangleF(0,0,32f/rcScreen.Width,32f/rcScreen.Height);
 			trackLocation.RectMax=new RectangleF(0,0,1,1);
-			trackLocation.RectValue=new RectangleF(m_oSettings.Left ,m_oSettings.Top ,
-				m_oSettings.Right - m_oSettings.Left,m_oSettings.Bottom - m_oSettings.Top);
+			trackLocation.RectValue=new RectangleF((float)m_oSettings.Left ,(float)m_oSettings.Top ,
+				(float)(m_oSettings.Right - m_oSettings.Left),(float)(m_oSettings.Bottom - m_oSettings.Top));
 
 			// Do not edit
 			trackLocation.ReadOnly=true;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using MELSALIO.Classes;
 using MELSALIO.Classes.Options;
 using MELSALIO.Controls.ColorPicker;
+using MELSALIO.Controls;
 
 
 

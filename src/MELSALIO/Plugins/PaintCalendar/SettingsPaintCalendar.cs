@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using MELSALIO.Classes.Rendering;
-using SE.Helpers;
 
 namespace MELSALIO.Plugins.PaintCalendar
 {

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SE.Helpers;
+using MELSALIO.Controls;
 using MELSALIO.Controls.ColorPicker;
 using MELSALIO.Controls.Tracking;
 using MELSALIO.Controls.Tracking.Forms;

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using MELSALIO.Classes.Options;
+using MELSALIO.Controls;
 
 namespace MELSALIO.Plugins.PaintShapes
 {
