@@ -48,9 +48,9 @@ namespace MELSALIO.Controls.Tracking.Forms
 			CancelButton = m_oButtonCancel;
 
 			m_oPanelButtons.AutoSize = true;
+			m_oPanelButtons.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			m_oPanelButtons.Controls.Add(m_oButtonOK);
 			m_oPanelButtons.Controls.Add(m_oButtonCancel);
-			m_oPanelButtons.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
 
 			Controls.Add(m_oPanelButtons);
 			Controls.Add(m_oRectTracker);
