@@ -252,9 +252,7 @@ namespace MELSALIO.Plugins.ImagesLocal
 				return 0;
 			if(nMs <= c_nMinute * 5)
 				return 1;
-			// Index 2 is labelled "Every 10 minutes" but covers up to 15 minutes, matching the 15
-			// returned for that index below.
-			if(nMs <= c_nMinute * 15)
+			if(nMs <= c_nMinute * 10)
 				return 2;
 			if(nMs <= c_nMinute * 30)
 				return 3;
@@ -294,7 +292,7 @@ namespace MELSALIO.Plugins.ImagesLocal
 
 				// case 2
 				case 2:
-					return c_nMinute * 15;
+					return c_nMinute * 10;
 
 				// case 3
 				case 3:
