@@ -1,0 +1,155 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MELSALIO.Plugins;
+using MELSALIO.Plugins.ImagesLocal;
+using MELSALIO.Plugins.PaintClock;
+using MELSALIO.Plugins.PaintShapes;
+using MELSALIO.Controls.Tracking.Forms;
+using Xunit;
+
+namespace MELSALIO.Tests
+{
+	public class PluginTests
+	{
+		static bool IsBlack(Color oColor) { return oColor.R < 16 && oColor.G < 16 && oColor.B < 16; }
+
+		[Fact]
+		public void ManagerDrawsEnabledPluginsInOrder()
+		{
+			// The background fills red, the shape paints blue over it, and the disabled calendar
+			// draws nothing.
+			PluginManager oManager = Run.Manager(
+				"BackColor", "Enabled", "1", "BackColor", "BrushColor1", "#FFFF0000",
+				"PaintShapes", "Enabled", "1", "PaintShapes", "Shape", "|0|0|0|0.5|0.5|0|#FF000000|1|#FF0000FF|#00000000");
+			Bitmap oImage = Run.Draw(oManager, 200, 100);
+			Assert.Equal(Color.FromArgb(255, 0, 0, 255), oImage.GetPixel(20, 20));
+			Assert.Equal(Color.FromArgb(255, 255, 0, 0), oImage.GetPixel(150, 80));
+		}
+
+		[Fact]
+		public void BackgroundGradientRunsFromFirstToSecondColour()
+		{
+			PluginManager oManager = Run.Manager("BackColor", "Enabled", "1", "BackColor", "BrushType", "10",
+				"BackColor", "BrushColor1", "#FFFF0000", "BackColor", "BrushColor2", "#FF0000FF");
+			Bitmap oImage = Run.Draw(oManager, 200, 100);
+			Color oLeft = oImage.GetPixel(2, 50), oRight = oImage.GetPixel(197, 50);
+			Assert.True(oLeft.R > 200 && oLeft.B < 50, oLeft.ToString());
+			Assert.True(oRight.B > 200 && oRight.R < 50, oRight.ToString());
+		}
+
+		[Fact]
+		public void ImagesDrawAPictureFromTheFolderInTheRectangle()
+		{
+			string sFolder = Path.Combine(Path.GetTempPath(), "melsalio-images");
+			Directory.CreateDirectory(sFolder);
+			using (Bitmap oPicture = new Bitmap(40, 20))
+			{
+				using (Graphics oGraphics = Graphics.FromImage(oPicture)) oGraphics.Clear(Color.Red);
+				oPicture.Save(Path.Combine(sFolder, "red.png"), System.Drawing.Imaging.ImageFormat.Png);
+			}
+
+			// Right half of the screen; shrink off fills the rectangle, shrink on fits the
+			// picture and leaves bands above and below it.
+			string[] arOptions = { "ImagesLocal", "Enabled", "1", "ImagesLocal", "Path", sFolder, "ImagesLocal", "Left", "0.5" };
+			Bitmap oFill = Run.Draw(Run.Manager(arOptions), 200, 200);
+			Assert.Equal(Color.FromArgb(255, 255, 0, 0), oFill.GetPixel(150, 5));
+			Assert.True(IsBlack(oFill.GetPixel(50, 100)));
+
+			PluginManager oManager = Run.Manager(arOptions);
+			Private.Get<SettingsImagesLocal>(oManager.Plugins[1], "m_oSettings").Shrink = 0;
+			Bitmap oFit = Run.Draw(oManager, 200, 200);
+			Assert.True(IsBlack(oFit.GetPixel(150, 5)));
+			Assert.Equal(Color.FromArgb(255, 255, 0, 0), oFit.GetPixel(150, 100));
+		}
+
+		[Fact]
+		public void ImagesPanelIntervalMatchesItsLabel()
+		{
+			PluginManager oManager = Run.Manager();
+			PluginBase oPlugin = oManager.Plugins[1];
+			ComboBox oCombo = Private.Get<ComboBox>(oPlugin.ConfigControl, "comboBoxUpdate");
+			Assert.Equal("Every 10 minutes", oCombo.Items[2]);
+			oCombo.SelectedIndex = 2;
+			Assert.Equal(10 * 60000, oPlugin.UpdateInterval);
+
+			// A stored 15 minutes is shown as the next entry at or above it.
+			oPlugin.UpdateInterval = 15 * 60000;
+			oPlugin.ConfigControl.FromOptions();
+			Assert.Equal(3, oCombo.SelectedIndex);
+		}
+
+		[Fact]
+		public void FaderFadesTheColourInFromTheLeftEdge()
+		{
+			PluginManager oManager = Run.Manager("BackColor", "Enabled", "1", "BackColor", "BrushColor1", "#FF000000",
+				"EffectFader", "Enabled", "1", "EffectFader", "Color", "#FFFFFFFF", "EffectFader", "Left", "0.5");
+			Bitmap oImage = Run.Draw(oManager, 200, 100);
+			Assert.True(oImage.GetPixel(1, 50).R > 200);
+			Assert.True(oImage.GetPixel(50, 50).R > 50 && oImage.GetPixel(50, 50).R < 200);
+			Assert.True(IsBlack(oImage.GetPixel(150, 50)));
+		}
+
+		[Fact]
+		public void ShapesPanelAddsARectangleThroughTheLocationDialog()
+		{
+			PluginManager oManager = Run.Manager("PaintShapes", "Enabled", "1");
+			PluginPaintShapes oPlugin = (PluginPaintShapes)oManager.Plugins[3];
+			bool bAppearanceShown = false;
+			Run.OnDialog<FormRectTracker>(delegate (FormRectTracker oDialog)
+			{
+				bAppearanceShown = oDialog.Controls.Contains(oDialog.ControlTracker[0]);
+				oDialog.RectPercent = new RectangleF(0.5f, 0.5f, 0.5f, 0.5f);
+				oDialog.DialogResult = DialogResult.OK;
+			});
+			Private.Call(oPlugin.ConfigControl, "toolAddRectangle_Click", null, EventArgs.Empty);
+
+			Assert.True(bAppearanceShown);
+			SettingsPaintShapes oSettings = Private.Get<SettingsPaintShapes>(oPlugin, "m_oSettings");
+			Assert.Single(oSettings.Shapes);
+			Bitmap oImage = Run.Draw(oManager, 200, 100);
+			Assert.Equal(Color.FromArgb(255, 255, 255, 255), oImage.GetPixel(150, 75));
+			Assert.True(IsBlack(oImage.GetPixel(50, 25)));
+		}
+
+		[Fact]
+		public void ClockDrawsInItsColourInsideItsRectangle()
+		{
+			PluginManager oManager = Run.Manager("PaintClock", "Enabled", "1", "PaintClock", "Type", SettingsPaintClock.c_sTypeDigitalDefault,
+				"PaintClock", "Colors", "#FFFFFFFF", "PaintClock", "Left", "0.5");
+			Bitmap oImage = Run.Draw(oManager, 200, 100);
+			Assert.True(CountBright(oImage, 100, 200) > 0);
+			Assert.Equal(0, CountBright(oImage, 0, 100));
+		}
+
+		[Fact]
+		public void ClockAsksForARedrawOncePerMinute()
+		{
+			PluginManager oManager = Run.Manager("PaintClock", "Enabled", "1");
+			Assert.True(oManager.Plugins[4].NeedUpdate());
+			Assert.False(oManager.Plugins[4].NeedUpdate());
+			// A plugin without an interval never asks.
+			Assert.False(oManager.Plugins[0].NeedUpdate());
+		}
+
+		[Fact]
+		public void CalendarDrawsTheMonthInsideItsRectangle()
+		{
+			PluginManager oManager = Run.Manager("PaintCalendar", "Enabled", "1", "PaintCalendar", "Right", "0.5");
+			Bitmap oImage = Run.Draw(oManager, 300, 200);
+			Assert.True(CountBright(oImage, 0, 150) > 100);
+			Assert.Equal(0, CountBright(oImage, 152, 300));
+		}
+
+		static int CountBright(Bitmap oImage, int nFromX, int nToX)
+		{
+			int nCount = 0;
+			for (int x = nFromX; x < nToX; x++)
+				for (int y = 0; y < oImage.Height; y++)
+					if (!IsBlack(oImage.GetPixel(x, y))) nCount++;
+			return nCount;
+		}
+	}
+}
