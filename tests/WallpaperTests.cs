@@ -1,0 +1,102 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using MELSALIO.Classes;
+using MELSALIO.Classes.Options;
+using MELSALIO.Controls;
+using MELSALIO.Controls.ColorPicker;
+using MELSALIO.Forms;
+using MELSALIO.Plugins;
+using Xunit;
+
+namespace MELSALIO.Tests
+{
+	public class WallpaperTests
+	{
+		static Color SavedWallpaperPixel(int nX, int nY)
+		{
+			FileInfo oFile = new DirectoryInfo(Environment.CurrentDirectory).GetFiles("*seDesktopConstructor.bmp").Single();
+			// Read by libgdiplus, which, like the program's Image.Save, takes the name as it is.
+			using (Bitmap oImage = new Bitmap(oFile.FullName))
+				return oImage.GetPixel(nX, nY);
+		}
+
+		[Fact]
+		public void ApplyRedrawsTheWallpaperAfterAChange()
+		{
+			using (FormMain oForm = new FormMain())
+			{
+				PluginManager oPlugins = Private.Get<PluginManager>(oForm, "m_oPlugins");
+				oPlugins.FromOptions(Run.Options("BackColor", "Enabled", "1"));
+				ConfigBase oConfig = oPlugins.Plugins[0].ConfigControl;
+				Private.Get<ControlPicker>(oConfig, "colorBrushColor1").SelectedColor = Color.Red;
+				Private.Call(oConfig, "colorPicker1_SelectedColorChanged", null, EventArgs.Empty);
+
+				Private.Call(oForm, "buttonApply_Click", null, EventArgs.Empty);
+				Assert.Equal(Color.FromArgb(255, 255, 0, 0), SavedWallpaperPixel(10, 10));
+			}
+		}
+
+		/// <summary>
+		/// Sets the desktop's Wallpaper value and returns the one before. The program closes the
+		/// key after each use, and Mono then drops every open handle to it.
+		/// </summary>
+		static object SetWallpaperValue(object oValue)
+		{
+			using (RegistryKey oKey = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true))
+			{
+				object oOld = oKey.GetValue("Wallpaper");
+				oKey.SetValue("Wallpaper", oValue);
+				return oOld;
+			}
+		}
+
+		[Fact]
+		public void ExitSavesTheOptionsAndHandsBackTheOldWallpaper()
+		{
+			string sOptions = Application.ExecutablePath + ".Options";
+			File.Delete(sOptions);
+			object oOld = SetWallpaperValue("old.bmp");
+			try
+			{
+				using (FormMain oForm = new FormMain())
+				{
+					ControlSettings oSettings = (ControlSettings)Private.Get<ListBoxCustom>(oForm, "treeSettings").Items.Cast<ListBoxCustom.Item>().First().Tag;
+					Private.Get<CheckBox>(oSettings, "checkMaximizeMonitor").Checked = false;
+					oForm.AfterClosed();
+
+					Wallpapers oWallpaper = Private.Get<Wallpapers>(oForm, "m_oWallpaper");
+					Assert.Equal("old.bmp", oWallpaper.BackupPath);
+					// True only when the desktop took the call.
+					Assert.True(oWallpaper.Restore());
+				}
+			}
+			finally
+			{
+				SetWallpaperValue(oOld);
+			}
+
+			FileXml oSaved = new FileXml();
+			Assert.True(oSaved.FromFile(sOptions));
+			Assert.Equal("0", oSaved.GetValue("General", "MaximizeMonitor", ""));
+			Assert.Equal("1", oSaved.GetValue("BackColor", "Enabled", ""));
+
+			// The next start reads them.
+			using (FormMain oForm = new FormMain())
+			{
+				ControlSettings oSettings = (ControlSettings)Private.Get<ListBoxCustom>(oForm, "treeSettings").Items.Cast<ListBoxCustom.Item>().First().Tag;
+				Assert.False(Private.Get<CheckBox>(oSettings, "checkMaximizeMonitor").Checked);
+			}
+			File.Delete(sOptions);
+		}
+
+		[Fact]
+		public void RestoreWithoutABackupLeavesTheWallpaper()
+		{
+			Assert.False(new Wallpapers().Restore());
+		}
+	}
+}
