@@ -3,7 +3,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MELSALIO.Controls;
 using MELSALIO.Plugins;
+using MELSALIO.Plugins.EffectFader;
 using MELSALIO.Plugins.ImagesLocal;
 using MELSALIO.Plugins.PaintClock;
 using MELSALIO.Plugins.PaintShapes;
@@ -90,6 +92,29 @@ namespace MELSALIO.Tests
 			Assert.True(oImage.GetPixel(1, 50).R > 200);
 			Assert.True(oImage.GetPixel(50, 50).R > 50 && oImage.GetPixel(50, 50).R < 200);
 			Assert.True(IsBlack(oImage.GetPixel(150, 50)));
+		}
+
+		[Fact]
+		public void FaderPanelShowsTheLoadedLayoutsValues()
+		{
+			PluginManager oManager = Run.Manager("EffectFader", "Layout", "1", "EffectFader", "Top", "0.3", "EffectFader", "Bottom", "0.8");
+			ConfigBase oConfig = oManager.Plugins[2].ConfigControl;
+			using (Form oForm = new Form())
+			{
+				// Shown as the settings window shows it; the layout stays the loaded one.
+				oForm.Controls.Add(oConfig);
+				oForm.Show();
+				Application.DoEvents();
+				Assert.Equal("Top", Private.Get<Label>(oConfig, "labelValue1Title").Text);
+				Assert.Equal(30, Private.Get<NumericUpDown>(oConfig, "numericValue1").Value);
+				Assert.Equal(80, Private.Get<NumericUpDown>(oConfig, "numericValue2").Value);
+				Assert.Equal(1, Private.Get<SettingsEffectFader>(oManager.Plugins[2], "m_oSettings").Layout);
+
+				// Loading other options while the panel is shown shows them too.
+				oManager.FromOptions(Run.Options("EffectFader", "Layout", "0", "EffectFader", "Left", "0.2"));
+				Assert.Equal("Left", Private.Get<Label>(oConfig, "labelValue1Title").Text);
+				Assert.Equal(20, Private.Get<NumericUpDown>(oConfig, "numericValue1").Value);
+			}
 		}
 
 		[Fact]

@@ -264,7 +264,8 @@ namespace MELSALIO.Plugins.EffectFader
 
         /// <summary>
         /// Pushes plugin and settings values into the controls. Adding the layout index raises
-        /// SelectedIndexChanged while m_bBusy is set, so that handler returns early here.
+        /// SelectedIndexChanged while m_bBusy is set, so that handler is called once more at the
+        /// end to show the layout's titles and values.
         /// </summary>
         public override void FromOptions()
         {
@@ -279,6 +280,8 @@ namespace MELSALIO.Plugins.EffectFader
             this.checkBoxEnable.Checked = m_oPlugin.Enabled;
             this.groupSettings.Enabled = m_oPlugin.Enabled;
 
+            // Mono's Clear keeps items selected while the list has no handle yet.
+            foreach (System.Windows.Forms.ListViewItem oItem in this.listViewType.Items) oItem.Selected = false;
             this.listViewType.SelectedIndices.Clear();
             // Layout must be 0, 1 or 2; any other index has no list item to select.
             this.listViewType.SelectedIndices.Add(m_oSettings.Layout);
@@ -287,6 +290,7 @@ namespace MELSALIO.Plugins.EffectFader
 
 
             m_bBusy = false;
+            listViewType_SelectedIndexChanged(this, EventArgs.Empty);
         }
 
 
