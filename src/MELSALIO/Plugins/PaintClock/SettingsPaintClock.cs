@@ -74,7 +74,7 @@ namespace MELSALIO.Plugins.PaintClock
 			ClockTypes.Add(new ClockType(c_sTypeAnalogDefault, false));
 			// File faces come from the Clock folder next to the executable; if that folder is
 			// missing, only the two built-in entries are listed.
-			ClockTypes.AddFromFolder(Application.StartupPath + "\\Clock");
+			ClockTypes.AddFromFolder(Path.Combine(Application.StartupPath, "Clock"));
 
 		}
 
