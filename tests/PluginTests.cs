@@ -140,6 +140,30 @@ namespace MELSALIO.Tests
 		}
 
 		[Fact]
+		public void ShapesPanelMovesAndDeletesTheSelectedShape()
+		{
+			PluginManager oManager = Run.Manager("PaintShapes", "Shape", "A|0|0|0|1|1|1|#FF000000|1|#FFFFFFFF|#00000000");
+			PluginPaintShapes oPlugin = (PluginPaintShapes)oManager.Plugins[3];
+			SettingsPaintShapes oSettings = Private.Get<SettingsPaintShapes>(oPlugin, "m_oSettings");
+			oSettings.Shapes.Add(new SettingsPaintShape { Name = "B" });
+			oPlugin.ConfigControl.FromOptions();
+			ListBox oList = Private.Get<ListBox>(oPlugin.ConfigControl, "listShapes");
+
+			oList.SelectedIndex = 1;
+			Private.Call(oPlugin.ConfigControl, "toolMoveUp_Click", null, EventArgs.Empty);
+			Assert.Equal(new[] { "B", "A" }, oSettings.Shapes.Select(o => o.Name));
+			Assert.Equal(0, oList.SelectedIndex);
+			Private.Call(oPlugin.ConfigControl, "toolMoveDown_Click", null, EventArgs.Empty);
+			Assert.Equal(new[] { "A", "B" }, oSettings.Shapes.Select(o => o.Name));
+			Assert.Equal(1, oList.SelectedIndex);
+
+			Private.Call(oPlugin.ConfigControl, "toolDelete_Click", null, EventArgs.Empty);
+			Assert.Equal("A", oSettings.Shapes.Single().Name);
+			Assert.Equal(new[] { "A" }, oList.Items.Cast<object>().Select(o => o.ToString()));
+			Assert.Equal(0, oList.SelectedIndex);
+		}
+
+		[Fact]
 		public void ClockDrawsInItsColourInsideItsRectangle()
 		{
 			PluginManager oManager = Run.Manager("PaintClock", "Enabled", "1", "PaintClock", "Type", SettingsPaintClock.c_sTypeDigitalDefault,
@@ -147,6 +171,32 @@ namespace MELSALIO.Tests
 			Bitmap oImage = Run.Draw(oManager, 200, 100);
 			Assert.True(CountBright(oImage, 100, 200) > 0);
 			Assert.Equal(0, CountBright(oImage, 0, 100));
+		}
+
+		[Fact]
+		public void ClockDrawsAPictureFaceFromTheClockFolder()
+		{
+			string sFolder = Path.Combine(Application.StartupPath, "Clock");
+			Directory.CreateDirectory(sFolder);
+			using (Bitmap oFace = new Bitmap(50, 50))
+			{
+				using (Graphics oGraphics = Graphics.FromImage(oFace)) oGraphics.Clear(Color.Orange);
+				oFace.Save(Path.Combine(sFolder, "Orange.tiff"), System.Drawing.Imaging.ImageFormat.Tiff);
+			}
+			try
+			{
+				// The face is tinted by the clock's colour; white keeps it as it is.
+				PluginManager oManager = Run.Manager("PaintClock", "Enabled", "1", "PaintClock", "Type", "Orange", "PaintClock", "Colors", "#FFFFFFFF");
+				ComboBox oTypes = Private.Get<ComboBox>(oManager.Plugins[4].ConfigControl, "comboBoxType");
+				Assert.Equal(new[] { SettingsPaintClock.c_sTypeDigitalDefault, SettingsPaintClock.c_sTypeAnalogDefault, "Orange" }, oTypes.Items.Cast<string>());
+				Assert.Equal("Orange", oTypes.Text);
+				Color oPixel = Run.Draw(oManager, 100, 100).GetPixel(50, 50);
+				Assert.True(oPixel.R > 240 && oPixel.G > 150 && oPixel.G < 180 && oPixel.B < 10, oPixel.ToString());
+			}
+			finally
+			{
+				Directory.Delete(sFolder, true);
+			}
 		}
 
 		[Fact]

@@ -49,6 +49,7 @@ namespace MELSALIO.Controls.Tracking.Forms
 
 			m_oPanelButtons.AutoSize = true;
 			m_oPanelButtons.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			m_oPanelButtons.Padding = new Padding(6);
 			m_oPanelButtons.Controls.Add(m_oButtonOK);
 			m_oPanelButtons.Controls.Add(m_oButtonCancel);
 
@@ -98,8 +99,9 @@ namespace MELSALIO.Controls.Tracking.Forms
 		{
 			base.OnLoad(e);
 
+			// The buttons can be dragged aside by their border, like the tracked controls.
 			m_oPanelButtons.Location = new Point(ClientSize.Width - m_oPanelButtons.Width - 8, ClientSize.Height - m_oPanelButtons.Height - 8);
-			m_oPanelButtons.BringToFront();
+			m_oControlTracker.Add(m_oPanelButtons);
 			foreach (Control oControl in m_oControlTracker)
 			{
 				Controls.Add(oControl);
