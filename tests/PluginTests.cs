@@ -45,13 +45,7 @@ namespace MELSALIO.Tests
 		[Fact]
 		public void ImagesDrawAPictureFromTheFolderInTheRectangle()
 		{
-			string sFolder = Path.Combine(Path.GetTempPath(), "melsalio-images");
-			Directory.CreateDirectory(sFolder);
-			using (Bitmap oPicture = new Bitmap(40, 20))
-			{
-				using (Graphics oGraphics = Graphics.FromImage(oPicture)) oGraphics.Clear(Color.Red);
-				oPicture.Save(Path.Combine(sFolder, "red.png"), System.Drawing.Imaging.ImageFormat.Png);
-			}
+			string sFolder = PictureFolder("melsalio-images", Color.Red);
 
 			// Right half of the screen; shrink off fills the rectangle, shrink on fits the
 			// picture and leaves bands above and below it.
@@ -65,6 +59,40 @@ namespace MELSALIO.Tests
 			Bitmap oFit = Run.Draw(oManager, 200, 200);
 			Assert.True(IsBlack(oFit.GetPixel(150, 5)));
 			Assert.Equal(Color.FromArgb(255, 255, 0, 0), oFit.GetPixel(150, 100));
+		}
+
+		static string PictureFolder(string sName, params Color[] arColors)
+		{
+			string sFolder = Path.Combine(Path.GetTempPath(), sName);
+			if (Directory.Exists(sFolder)) Directory.Delete(sFolder, true);
+			Directory.CreateDirectory(sFolder);
+			for (int i = 0; i < arColors.Length; i++)
+				using (Bitmap oPicture = new Bitmap(40, 20))
+				{
+					using (Graphics oGraphics = Graphics.FromImage(oPicture)) oGraphics.Clear(arColors[i]);
+					oPicture.Save(Path.Combine(sFolder, i + ".png"), System.Drawing.Imaging.ImageFormat.Png);
+				}
+			return sFolder;
+		}
+
+		[Fact]
+		public void ImagesSkipAPictureThatCannotBeRead()
+		{
+			string sFolder = PictureFolder("melsalio-broken", Color.Red);
+			File.WriteAllText(Path.Combine(sFolder, "broken.png"), "not a picture");
+			PluginManager oManager = Run.Manager("ImagesLocal", "Enabled", "1", "ImagesLocal", "Path", sFolder);
+			Run.Draw(oManager, 100, 100);
+			Assert.Equal(Color.FromArgb(255, 255, 0, 0), Run.Draw(oManager, 100, 100).GetPixel(50, 50));
+		}
+
+		[Fact]
+		public void ImagesUpdateButtonShowsAnotherPicture()
+		{
+			PluginManager oManager = Run.Manager("ImagesLocal", "Enabled", "1", "ImagesLocal", "Path", PictureFolder("melsalio-two", Color.Red, Color.Blue));
+			Color oFirst = Run.Draw(oManager, 100, 100).GetPixel(50, 50);
+			Assert.Equal(oFirst, Run.Draw(oManager, 100, 100).GetPixel(50, 50));
+			Private.Call(oManager.Plugins[1].ConfigControl, "buttonChangeNow_Click", null, EventArgs.Empty);
+			Assert.NotEqual(oFirst, Run.Draw(oManager, 100, 100).GetPixel(50, 50));
 		}
 
 		[Fact]

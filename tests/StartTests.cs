@@ -50,7 +50,9 @@ namespace MELSALIO.Tests
 			{
 				try
 				{
-					Assert.Equal("SystemParametersInfo(SPI_SETDESKWALLPAPER): \\seDesktopConstructor.bmp", oProcess.StandardOutput.ReadLine());
+					System.Threading.Tasks.Task<string> oLine = oProcess.StandardOutput.ReadLineAsync();
+					Assert.True(oLine.Wait(60000));
+					Assert.Equal("SystemParametersInfo(SPI_SETDESKWALLPAPER): \\seDesktopConstructor.bmp", oLine.Result);
 				}
 				finally
 				{

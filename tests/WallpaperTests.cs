@@ -98,5 +98,17 @@ namespace MELSALIO.Tests
 		{
 			Assert.False(new Wallpapers().Restore());
 		}
+
+		[Fact]
+		public void SetWritesTheStyleValues()
+		{
+			Wallpapers oWallpaper = new Wallpapers();
+			Assert.True(oWallpaper.Set("tiled.bmp", Wallpapers.Style.Tiled));
+			oWallpaper.Backup();
+			Assert.Equal(new[] { "1", "1" }, new[] { oWallpaper.BackupStyle, oWallpaper.BackupTile });
+			Assert.True(oWallpaper.Set("stretched.bmp", Wallpapers.Style.Stretched));
+			oWallpaper.Backup();
+			Assert.Equal(new[] { "2", "0" }, new[] { oWallpaper.BackupStyle, oWallpaper.BackupTile });
+		}
 	}
 }
