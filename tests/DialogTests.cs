@@ -53,7 +53,7 @@ namespace MELSALIO.Tests
 			{
 				oShown = oDialog.RectPercent;
 				oDialog.RectPercent = new RectangleF(0.1f, 0.2f, 0.3f, 0.4f);
-				oDialog.DialogResult = DialogResult.OK;
+				oDialog.AcceptButton.PerformClick();
 			});
 			Private.Call(oPlugin.ConfigControl, "buttonLocation_Click", null, EventArgs.Empty);
 			Assert.Equal(new RectangleF(0, 0, 1, 1), oShown);
@@ -62,7 +62,7 @@ namespace MELSALIO.Tests
 			Run.OnDialog<FormRectTracker>(delegate (FormRectTracker oDialog)
 			{
 				oDialog.RectPercent = new RectangleF(0.5f, 0.5f, 0.5f, 0.5f);
-				oDialog.DialogResult = DialogResult.Cancel;
+				oDialog.CancelButton.PerformClick();
 			});
 			Private.Call(oPlugin.ConfigControl, "buttonLocation_Click", null, EventArgs.Empty);
 			Assert.Equal(0.1, oSettings.Left, 4);

@@ -155,7 +155,7 @@ namespace MELSALIO.Tests
 			{
 				bAppearanceShown = oDialog.Controls.Contains(oDialog.ControlTracker[0]);
 				oDialog.RectPercent = new RectangleF(0.5f, 0.5f, 0.5f, 0.5f);
-				oDialog.DialogResult = DialogResult.OK;
+				oDialog.AcceptButton.PerformClick();
 			});
 			Private.Call(oPlugin.ConfigControl, "toolAddRectangle_Click", null, EventArgs.Empty);
 

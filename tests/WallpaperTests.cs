@@ -25,18 +25,28 @@ namespace MELSALIO.Tests
 		}
 
 		[Fact]
-		public void ApplyRedrawsTheWallpaperAfterAChange()
+		public void ApplyAndOKRedrawTheWallpaperAfterAChange()
 		{
 			using (FormMain oForm = new FormMain())
 			{
 				PluginManager oPlugins = Private.Get<PluginManager>(oForm, "m_oPlugins");
 				oPlugins.FromOptions(Run.Options("BackColor", "Enabled", "1"));
 				ConfigBase oConfig = oPlugins.Plugins[0].ConfigControl;
-				Private.Get<ControlPicker>(oConfig, "colorBrushColor1").SelectedColor = Color.Red;
+				ControlPicker oPicker = Private.Get<ControlPicker>(oConfig, "colorBrushColor1");
+				oPicker.SelectedColor = Color.Red;
 				Private.Call(oConfig, "colorPicker1_SelectedColorChanged", null, EventArgs.Empty);
 
 				Private.Call(oForm, "buttonApply_Click", null, EventArgs.Empty);
 				Assert.Equal(Color.FromArgb(255, 255, 0, 0), SavedWallpaperPixel(10, 10));
+
+				// "Configure..." shows the window; OK hides it and applies.
+				Private.Call(oForm, "OnConfigure", null, EventArgs.Empty);
+				Assert.True(oForm.Visible);
+				oPicker.SelectedColor = Color.Blue;
+				Private.Call(oConfig, "colorPicker1_SelectedColorChanged", null, EventArgs.Empty);
+				Private.Call(oForm, "buttonOK_Click", null, EventArgs.Empty);
+				Assert.False(oForm.Visible);
+				Assert.Equal(Color.FromArgb(255, 0, 0, 255), SavedWallpaperPixel(10, 10));
 			}
 		}
 

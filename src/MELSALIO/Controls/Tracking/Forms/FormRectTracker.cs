@@ -38,18 +38,16 @@ namespace MELSALIO.Controls.Tracking.Forms
 
 			m_oButtonOK.Text = "OK";
 			m_oButtonOK.DialogResult = DialogResult.OK;
-			m_oButtonOK.BackColor = SystemColors.Control;
-			m_oButtonOK.ForeColor = SystemColors.ControlText;
 			m_oButtonCancel.Text = "Cancel";
 			m_oButtonCancel.DialogResult = DialogResult.Cancel;
-			m_oButtonCancel.BackColor = SystemColors.Control;
-			m_oButtonCancel.ForeColor = SystemColors.ControlText;
 			AcceptButton = m_oButtonOK;
 			CancelButton = m_oButtonCancel;
 
 			m_oPanelButtons.AutoSize = true;
 			m_oPanelButtons.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			m_oPanelButtons.Padding = new Padding(6);
+			m_oPanelButtons.BackColor = SystemColors.Control;
+			m_oPanelButtons.ForeColor = SystemColors.ControlText;
 			m_oPanelButtons.Controls.Add(m_oButtonOK);
 			m_oPanelButtons.Controls.Add(m_oButtonCancel);
 
