@@ -13,6 +13,7 @@ namespace MELSALIO.Tests
 			oStore.SetValue("Group", "Name", "Value");
 			oStore.SetValue("Group", "Name", "Second");
 			oStore.SetValues("Group", "Path", new[] { "a", "b" });
+			oStore.SetValue("Group", "Folder", "C:\\Tom & Jerry <1>");
 			oStore.SetValue("Other", "Colour", Strings.FromColor(Color.FromArgb(128, 1, 2, 3), true));
 			string sPath = Path.GetTempFileName();
 			Assert.True(oStore.ToFile(sPath));
@@ -21,6 +22,7 @@ namespace MELSALIO.Tests
 			// Names are matched without case; a second SetValue replaces the first.
 			Assert.Equal("Second", oLoaded.GetValue("group", "NAME", ""));
 			Assert.Equal(new[] { "a", "b" }, oLoaded.GetValues("Group", "Path"));
+			Assert.Equal("C:\\Tom & Jerry <1>", oLoaded.GetValue("Group", "Folder", ""));
 			Assert.Equal("default", oLoaded.GetValue("Group", "Missing", "default"));
 			Assert.Equal(Color.FromArgb(128, 1, 2, 3), Strings.ToColor(oLoaded.GetValue("Other", "Colour", ""), Color.Empty));
 

@@ -103,7 +103,7 @@ namespace MELSALIO.Classes.Options
 
             public override string ToString()
             {
-                return "<" + Name + ">" + Value + "</" + Name + ">";
+                return "<" + Name + ">" + System.Security.SecurityElement.Escape(Value) + "</" + Name + ">";
             }
         }
 
