@@ -3,8 +3,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using MELSALIO.Controls;
 using MELSALIO.Forms;
 using MELSALIO.Plugins;
@@ -40,7 +40,7 @@ namespace MELSALIO.Tests
 		}
 
 		[Fact]
-		public void StartDrawsTheWallpaperAndHandsItToTheDesktop()
+		public async Task StartDrawsTheWallpaperAndHandsItToTheDesktop()
 		{
 			ProcessStartInfo oInfo = new ProcessStartInfo("mono", "MELSALIO.exe");
 			oInfo.WorkingDirectory = ExeFolder;
@@ -50,9 +50,9 @@ namespace MELSALIO.Tests
 			{
 				try
 				{
-					System.Threading.Tasks.Task<string> oLine = oProcess.StandardOutput.ReadLineAsync();
-					Assert.True(oLine.Wait(60000));
-					Assert.Equal("SystemParametersInfo(SPI_SETDESKWALLPAPER): \\seDesktopConstructor.bmp", oLine.Result);
+					Task<string> oLine = oProcess.StandardOutput.ReadLineAsync();
+					Assert.Same(oLine, await Task.WhenAny(oLine, Task.Delay(60000)));
+					Assert.Equal("SystemParametersInfo(SPI_SETDESKWALLPAPER): \\seDesktopConstructor.bmp", await oLine);
 				}
 				finally
 				{
