@@ -54,9 +54,7 @@ namespace MELSALIO.Tests
 			Assert.Equal(Color.FromArgb(255, 255, 0, 0), oFill.GetPixel(150, 5));
 			Assert.True(IsBlack(oFill.GetPixel(50, 100)));
 
-			PluginManager oManager = Run.Manager(arOptions);
-			Private.Get<SettingsImagesLocal>(oManager.Plugins[1], "m_oSettings").Shrink = 0;
-			Bitmap oFit = Run.Draw(oManager, 200, 200);
+			Bitmap oFit = Run.Draw(Run.Manager(arOptions.Concat(new[] { "ImagesLocal", "Shrink", "0" }).ToArray()), 200, 200);
 			Assert.True(IsBlack(oFit.GetPixel(150, 5)));
 			Assert.Equal(Color.FromArgb(255, 255, 0, 0), oFit.GetPixel(150, 100));
 		}
