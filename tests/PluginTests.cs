@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using MELSALIO.Controls;
 using MELSALIO.Plugins;
 using MELSALIO.Plugins.EffectFader;
-using MELSALIO.Plugins.ImagesLocal;
 using MELSALIO.Plugins.PaintClock;
 using MELSALIO.Plugins.PaintShapes;
 using MELSALIO.Controls.Tracking.Forms;
