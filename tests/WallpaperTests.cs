@@ -64,6 +64,15 @@ namespace MELSALIO.Tests
 			}
 		}
 
+		/// <summary>
+		/// The "Shrink desktop to largest monitor" box of the window's general settings.
+		/// </summary>
+		static CheckBox MaximizeMonitor(FormMain oForm)
+		{
+			object oSettings = Private.Get<ListBoxCustom>(oForm, "treeSettings").Items.Cast<ListBoxCustom.Item>().First().Tag;
+			return Private.Get<CheckBox>(oSettings, "checkMaximizeMonitor");
+		}
+
 		[Fact]
 		public void ExitSavesTheOptionsAndHandsBackTheOldWallpaper()
 		{
@@ -74,8 +83,7 @@ namespace MELSALIO.Tests
 			{
 				using (FormMain oForm = new FormMain())
 				{
-					ControlSettings oSettings = (ControlSettings)Private.Get<ListBoxCustom>(oForm, "treeSettings").Items.Cast<ListBoxCustom.Item>().First().Tag;
-					Private.Get<CheckBox>(oSettings, "checkMaximizeMonitor").Checked = false;
+					MaximizeMonitor(oForm).Checked = false;
 					oForm.AfterClosed();
 
 					Wallpapers oWallpaper = Private.Get<Wallpapers>(oForm, "m_oWallpaper");
@@ -97,8 +105,7 @@ namespace MELSALIO.Tests
 			// The next start reads them.
 			using (FormMain oForm = new FormMain())
 			{
-				ControlSettings oSettings = (ControlSettings)Private.Get<ListBoxCustom>(oForm, "treeSettings").Items.Cast<ListBoxCustom.Item>().First().Tag;
-				Assert.False(Private.Get<CheckBox>(oSettings, "checkMaximizeMonitor").Checked);
+				Assert.False(MaximizeMonitor(oForm).Checked);
 			}
 			File.Delete(sOptions);
 		}
