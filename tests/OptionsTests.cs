@@ -1,7 +1,10 @@
 using System.Drawing;
 using System.IO;
+using System.Xml;
 using MELSALIO.Classes;
 using MELSALIO.Classes.Options;
+using MELSALIO.Plugins;
+using MELSALIO.Plugins.EffectFader;
 using Xunit;
 
 namespace MELSALIO.Tests
@@ -42,6 +45,29 @@ namespace MELSALIO.Tests
 		public void IniStoreWritesAndReadsBack()
 		{
 			RoundTrip(new FileIni(), new FileIni());
+		}
+
+		[Fact]
+		public void SmallNumbersWrittenWithAnExponentReadBack()
+		{
+			// A plugin's position in the options, and a size in a clock file.
+			PluginManager oManager = Run.Manager("EffectFader", "Left", Strings.FromDouble(1e-6));
+			Assert.Equal(1e-6, Private.Get<SettingsEffectFader>(oManager.Plugins[2], "m_oSettings").Left);
+			XmlDocument oDoc = new XmlDocument();
+			oDoc.LoadXml("<Clock>" + Xml.SetDouble("Size", 1e-6) + "</Clock>");
+			Assert.Equal(1e-6, Xml.GetDouble(oDoc.DocumentElement, "Size", 1));
+		}
+
+		[Fact]
+		public void XmlHelpersFindAndUnescapeOnlyWhatIsThere()
+		{
+			XmlDocument oDoc = new XmlDocument();
+			oDoc.LoadXml("<A><B>text</B><C><Value>1</Value></C></A>");
+			Assert.Equal("text", Xml.FindValue(oDoc, "A/B", "default"));
+			Assert.Equal("default", Xml.FindValue(oDoc, "A/Missing", "default"));
+			Assert.Empty(Xml.GetStrings(oDoc.DocumentElement, "Missing", false));
+			Assert.Empty(Xml.FindNodes(oDoc, "A/Missing/B"));
+			Assert.Equal("&lt;", Xml.StringFromXml("&amp;lt;"));
 		}
 	}
 }

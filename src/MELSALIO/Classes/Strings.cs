@@ -34,7 +34,7 @@ namespace MELSALIO.Classes
 			}
 
 			double dResult = dDefValue;
-			if (!double.TryParse(sValue, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out dResult))
+			if (!double.TryParse(sValue, NumberStyles.Number | NumberStyles.AllowExponent, NumberFormatInfo.InvariantInfo, out dResult))
 			{
 				return dDefValue;
 			}

@@ -37,8 +37,8 @@ namespace MELSALIO.Classes
         }
 
         /// <summary>
-        /// Returns the inner text of the node reached by FindNode. When FindNode lands on some
-        /// node, that node's text is returned, not the default.
+        /// Returns the inner text of the node reached by FindNode, or the default when the path
+        /// leads nowhere.
         /// </summary>
         public static string FindValue(XmlNode oNode, string sXmlPath, string sDefValue)
         {
@@ -72,15 +72,16 @@ namespace MELSALIO.Classes
                 }
                 string[] arXmlNodes = sXmlPath.Split(cType);
                 XmlNode node = oNode;
-                // A segment with no matching child leaves the walk on the current node. The next
-                // segment is then searched from there. An empty path returns oNode itself.
-                for (int i = 0; i < arXmlNodes.Length; i++)
+                // A segment with no matching child, an empty one included, gives null.
+                for (int i = 0; i < arXmlNodes.Length && null != node; i++)
                 {
-                    for (int j = 0; j < node.ChildNodes.Count; j++)
+                    XmlNode parent = node;
+                    node = null;
+                    for (int j = 0; j < parent.ChildNodes.Count; j++)
                     {
-                        if (0 == string.Compare(node.ChildNodes[j].Name, arXmlNodes[i], true))
+                        if (0 == string.Compare(parent.ChildNodes[j].Name, arXmlNodes[i], true))
                         {
-                            node = node.ChildNodes[j];
+                            node = parent.ChildNodes[j];
                             break;
                         }
                     }
@@ -110,21 +111,24 @@ namespace MELSALIO.Classes
                 }
                 string[] arXmlNodes = sXmlPath.Split(cType);
                 XmlNode node = oNode;
-                for (int i = 0; i < arXmlNodes.Length; i++)
+                // A missing earlier segment ends the walk with nothing collected.
+                for (int i = 0; i < arXmlNodes.Length && null != node; i++)
                 {
-                    for (int j = 0; j < node.ChildNodes.Count; j++)
+                    XmlNode parent = node;
+                    node = null;
+                    for (int j = 0; j < parent.ChildNodes.Count; j++)
                     {
-                        if (0 == string.Compare(node.ChildNodes[j].Name, arXmlNodes[i], true))
+                        if (0 == string.Compare(parent.ChildNodes[j].Name, arXmlNodes[i], true))
                         {
                             // Only the final segment gathers siblings. It has no break, so
                             // "Items/Value" returns every Value under the first Items.
                             if (i == arXmlNodes.Length - 1)
                             {
-                                aOut.Add(node.ChildNodes[j]);
+                                aOut.Add(parent.ChildNodes[j]);
                             }
                             else
                             {
-                                node = node.ChildNodes[j];
+                                node = parent.ChildNodes[j];
                                 break;
                             }
                         }
@@ -153,7 +157,7 @@ namespace MELSALIO.Classes
         }
 
         /// <summary>
-        /// Also turns "&amp;amp;" into '&amp;'. It runs first so that "&amp;amp;lt;" becomes
+        /// Also turns "&amp;amp;" into '&amp;'. It runs last so that "&amp;amp;lt;" becomes
         /// "&amp;lt;" and not '&lt;'.
         /// </summary>
         public static string StringFromXml(string sXml)
@@ -163,9 +167,9 @@ namespace MELSALIO.Classes
                 return sXml;
             }
             string txt = sXml;
-            txt = txt.Replace("&amp;", "&");
             txt = txt.Replace("&lt;", "<");
             txt = txt.Replace("&gt;", ">");
+            txt = txt.Replace("&amp;", "&");
             return txt;
         }
 
@@ -222,7 +226,7 @@ namespace MELSALIO.Classes
                 return dDefValue;
             }
             double dOut = dDefValue;
-            if (!Double.TryParse(sValue, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out dOut))
+            if (!Double.TryParse(sValue, NumberStyles.Number | NumberStyles.AllowExponent, NumberFormatInfo.InvariantInfo, out dOut))
             {
                 return dDefValue;
             }

@@ -324,8 +324,7 @@ namespace MELSALIO.Classes.Options
         }
 
         /// <summary>
-        /// Names and values are written without escaping. A value holding '&lt;' or '&amp;' makes
-        /// the saved file unreadable unless it was escaped before SetValue.
+        /// Values are escaped as they are written; names are written as they are.
         /// </summary>
         public override bool ToStringBuilder(StringBuilder oBuilder)
         {
