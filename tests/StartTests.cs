@@ -40,6 +40,18 @@ namespace MELSALIO.Tests
 		}
 
 		[Fact]
+		public void ACancelledCloseKeepsTheTrayIcon()
+		{
+			using (FormMain oForm = new FormMain())
+			{
+				Assert.NotEqual(IntPtr.Zero, oForm.Handle);
+				oForm.Closing += (oSender, e) => e.Cancel = true;
+				oForm.Close();
+				Assert.True(oForm.NotifyIcon.Visible);
+			}
+		}
+
+		[Fact]
 		public async Task StartDrawsTheWallpaperAndHandsItToTheDesktop()
 		{
 			ProcessStartInfo oInfo = new ProcessStartInfo("mono", "MELSALIO.exe");
@@ -52,7 +64,7 @@ namespace MELSALIO.Tests
 				{
 					Task<string> oLine = oProcess.StandardOutput.ReadLineAsync();
 					Assert.Same(oLine, await Task.WhenAny(oLine, Task.Delay(60000)));
-					Assert.Equal("SystemParametersInfo(SPI_SETDESKWALLPAPER): \\seDesktopConstructor.bmp", await oLine);
+					Assert.Equal("SystemParametersInfo(SPI_SETDESKWALLPAPER): " + WallpaperTests.BitmapPath, await oLine);
 				}
 				finally
 				{
@@ -60,7 +72,7 @@ namespace MELSALIO.Tests
 				}
 			}
 			Size oScreen = Screen.PrimaryScreen.Bounds.Size;
-			FileInfo oBitmap = new DirectoryInfo(ExeFolder).GetFiles("*seDesktopConstructor.bmp").Single();
+			FileInfo oBitmap = new FileInfo(WallpaperTests.BitmapPath);
 			// A 32-bit bitmap of the screen's size.
 			Assert.Equal(54 + 4L * oScreen.Width * oScreen.Height, oBitmap.Length);
 		}

@@ -16,11 +16,14 @@ namespace MELSALIO.Tests
 {
 	public class WallpaperTests
 	{
+		/// <summary>
+		/// In the user's temporary folder, which an ordinary user can write.
+		/// </summary>
+		public static readonly string BitmapPath = Path.Combine(Path.GetTempPath(), "seDesktopConstructor.bmp");
+
 		static Color SavedWallpaperPixel(int nX, int nY)
 		{
-			FileInfo oFile = new DirectoryInfo(Environment.CurrentDirectory).GetFiles("*seDesktopConstructor.bmp").Single();
-			// Read by libgdiplus, which, like the program's Image.Save, takes the name as it is.
-			using (Bitmap oImage = new Bitmap(oFile.FullName))
+			using (Bitmap oImage = new Bitmap(BitmapPath))
 				return oImage.GetPixel(nX, nY);
 		}
 

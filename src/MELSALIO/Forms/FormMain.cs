@@ -184,8 +184,7 @@ namespace MELSALIO.Forms
             {
                 // Save the options:
                 m_oPlugins.ToOptions(m_oOptions);
-                // Saved before the restore, so a failure while saving skips the restore because
-                // both share one catch.
+                // A failed write makes ToFile return false, so the restore below still runs.
                 m_oOptions.ToFile(Application.ExecutablePath + ".Options");
 
                 // Restore the current wallpaper:
@@ -265,8 +264,8 @@ namespace MELSALIO.Forms
                 oGraphics.Flush();
                 oGraphics.Dispose();
 
-                // Save the replacement image to disk:
-                string sFilePath = Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\seDesktopConstructor.bmp";
+                // Save the replacement image to disk, in the user's temporary folder:
+                string sFilePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "seDesktopConstructor.bmp");
                 oImage.Save(sFilePath, System.Drawing.Imaging.ImageFormat.Bmp);
 
                 // Free the image:

@@ -81,16 +81,19 @@ namespace MELSALIO.Forms
     protected override void OnClosing(CancelEventArgs e)
     {
       base.OnClosing(e);
-      // Hides the tray icon on close so it does not stay in the tray after the form goes.
-      m_oTrayIcon.Visible = false;
+      // Hides the tray icon on close so it does not stay in the tray after the form goes; a
+      // cancelled close keeps it.
+      if (!e.Cancel) m_oTrayIcon.Visible = false;
     }
 
-    protected void OnDispose(bool isDisposing)
+    protected override void Dispose(bool isDisposing)
     {
       if (isDisposing)
       {
         m_oTrayIcon.Dispose();
+        m_oTimerIconRefresh.Dispose();
       }
+      base.Dispose(isDisposing);
     }
 
     #endregion

@@ -19,7 +19,7 @@ namespace MELSALIO.Imports
 
         [DllImport("user32")] public static extern Int32 DestroyIcon(IntPtr hIcon);
         [DllImport("user32")] public static extern IntPtr GetDC(IntPtr hwnd);
-        [DllImport("user32")] public static extern void ReleaseDC(IntPtr dc);
+        [DllImport("user32")] public static extern Int32 ReleaseDC(IntPtr hwnd, IntPtr dc);
         [DllImport("user32")] public static extern Int32 SendMessage(IntPtr hwnd, Int32 wMsg, Int32 wParam, Int32 lParam);
         [DllImport("user32.dll")]  public static extern IntPtr SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
         /// <summary>
