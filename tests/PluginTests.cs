@@ -139,6 +139,15 @@ namespace MELSALIO.Tests
 				oManager.FromOptions(Run.Options("EffectFader", "Layout", "0", "EffectFader", "Left", "0.2"));
 				Assert.Equal("Left", Private.Get<Label>(oConfig, "labelValue1Title").Text);
 				Assert.Equal(20, Private.Get<NumericUpDown>(oConfig, "numericValue1").Value);
+
+				// A full-size ellipse, then the vertical layout: its boxes stay within their ranges.
+				oManager.FromOptions(Run.Options("EffectFader", "Layout", "2", "EffectFader", "Left", "1", "EffectFader", "Top", "1"));
+				ListView oTypes = Private.Get<ListView>(oConfig, "listViewType");
+				oTypes.Items[2].Selected = false;
+				oTypes.Items[1].Selected = true;
+				Assert.Equal("Top", Private.Get<Label>(oConfig, "labelValue1Title").Text);
+				Assert.Equal(99, Private.Get<NumericUpDown>(oConfig, "numericValue1").Value);
+				Assert.Equal(1, Private.Get<NumericUpDown>(oConfig, "numericValue2").Value);
 			}
 		}
 
@@ -181,6 +190,12 @@ namespace MELSALIO.Tests
 			Private.Call(oPlugin.ConfigControl, "toolMoveDown_Click", null, EventArgs.Empty);
 			Assert.Equal(new[] { "A", "B" }, oSettings.Shapes.Select(o => o.Name));
 			Assert.Equal(1, oList.SelectedIndex);
+			// With nothing selected, neither button moves a shape.
+			oList.SelectedIndex = -1;
+			Private.Call(oPlugin.ConfigControl, "toolMoveDown_Click", null, EventArgs.Empty);
+			Private.Call(oPlugin.ConfigControl, "toolMoveUp_Click", null, EventArgs.Empty);
+			Assert.Equal(new[] { "A", "B" }, oSettings.Shapes.Select(o => o.Name));
+			oList.SelectedIndex = 1;
 
 			Private.Call(oPlugin.ConfigControl, "toolDelete_Click", null, EventArgs.Empty);
 			Assert.Equal("A", oSettings.Shapes.Single().Name);

@@ -356,9 +356,10 @@ namespace MELSALIO.Plugins.EffectFader
                     this.numericValue2.Minimum = 1;
                     this.numericValue2.Maximum = 100;
                     // Minimum and Maximum are set before Value, because assigning a value outside
-                    // the current range throws.
-                    this.numericValue1.Value = (decimal)(100.0 * m_oSettings.Left);
-                    this.numericValue2.Value = (decimal)(100.0 * m_oSettings.Right);
+                    // the current range throws; a full-size ellipse (Left 1, Right 0) is brought
+                    // inside it.
+                    this.numericValue1.Value = Math.Min(this.numericValue1.Maximum, (decimal)(100.0 * m_oSettings.Left));
+                    this.numericValue2.Value = Math.Max(this.numericValue2.Minimum, (decimal)(100.0 * m_oSettings.Right));
                     m_oSettings.Top = 0.0;
                     m_oSettings.Bottom = 1.0;
                 }
@@ -370,8 +371,8 @@ namespace MELSALIO.Plugins.EffectFader
                     this.numericValue1.Maximum = 99;
                     this.numericValue2.Minimum = 1;
                     this.numericValue2.Maximum = 100;
-                    this.numericValue1.Value = (decimal)(100.0 * m_oSettings.Top);
-                    this.numericValue2.Value = (decimal)(100.0 * m_oSettings.Bottom);
+                    this.numericValue1.Value = Math.Min(this.numericValue1.Maximum, (decimal)(100.0 * m_oSettings.Top));
+                    this.numericValue2.Value = Math.Max(this.numericValue2.Minimum, (decimal)(100.0 * m_oSettings.Bottom));
                     m_oSettings.Left = 0.0;
                     m_oSettings.Right = 1.0;
                 }

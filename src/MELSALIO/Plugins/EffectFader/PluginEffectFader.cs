@@ -107,24 +107,28 @@ namespace MELSALIO.Plugins.EffectFader
 				// start and end colours swap on the right and bottom bands.
 				LinearGradientBrush oBrush = new LinearGradientBrush(oRectTopCenter, m_oSettings.Color, Color.Transparent, LinearGradientMode.Vertical);
 				oGraphics.FillRectangle(oBrush, oRectTopCenter);
+				oBrush.Dispose();
 			}
 
 			if (oRectCenterRight.Width > 0 && oRectCenterRight.Height > 0)
 			{
 				LinearGradientBrush oBrush = new LinearGradientBrush(oRectCenterRight, Color.Transparent, m_oSettings.Color, LinearGradientMode.Horizontal);
 				oGraphics.FillRectangle(oBrush, oRectCenterRight);
+				oBrush.Dispose();
 			}
 
 			if (oRectBottomCenter.Width > 0 && oRectBottomCenter.Height > 0)
 			{
 				LinearGradientBrush oBrush = new LinearGradientBrush(oRectBottomCenter, Color.Transparent, m_oSettings.Color, LinearGradientMode.Vertical);
 				oGraphics.FillRectangle(oBrush, oRectBottomCenter);
+				oBrush.Dispose();
 			}
 
 			if (oRectCenterLeft.Width > 0 && oRectCenterLeft.Height > 0)
 			{
 				LinearGradientBrush oBrush = new LinearGradientBrush(oRectCenterLeft, m_oSettings.Color, Color.Transparent, LinearGradientMode.Horizontal);
 				oGraphics.FillRectangle(oBrush, oRectCenterLeft);
+				oBrush.Dispose();
 			}
 
 			if (oRectTopLeft.Width > 0 && oRectTopLeft.Height > 0)

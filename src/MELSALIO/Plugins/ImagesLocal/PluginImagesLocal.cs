@@ -120,6 +120,7 @@ namespace MELSALIO.Plugins.ImagesLocal
 				{
 					TextureBrush oBrush = new TextureBrush(m_oCurrentImage);
 					oGraphics.FillRectangle(oBrush, oRectangle);
+					oBrush.Dispose();
 				}
 				else
 				{
@@ -167,7 +168,8 @@ namespace MELSALIO.Plugins.ImagesLocal
 						foreach (string sFilter in arImageFilters)
 						{
 							string[] arFiles = Directory.GetFiles(sPath, sFilter);
-							if (arFiles != null && arFiles.Length >= 1) m_arImagePaths.AddRange(arFiles);
+							// "*.tif" also matches ".tiff" files on Windows; each file is listed once.
+							if (arFiles != null) foreach (string sFile in arFiles) if (!m_arImagePaths.Contains(sFile)) m_arImagePaths.Add(sFile);
 						}
 					}
 				}

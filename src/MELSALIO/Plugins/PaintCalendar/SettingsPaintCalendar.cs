@@ -139,6 +139,7 @@ namespace MELSALIO.Plugins.PaintCalendar
 
                 Brush oBrushDay = new LinearGradientBrush(oRect, ColorsDays[0], ColorsDays[1], LinearGradientMode.Vertical);
                 oGraphics.DrawString(sDay, fntMain, oBrushDay, oRect, sfDay);
+                oBrushDay.Dispose();
             }
 
             // month days (0..41)
@@ -176,6 +177,8 @@ namespace MELSALIO.Plugins.PaintCalendar
                         Pen oPen = new Pen(ColorsNow[2]);
                         oGraphics.DrawRectangle(oPen, oRect);
                         oGraphics.DrawString(sNumber, fntMain, oBrushDayHighlight, oRect, sfDay);
+                        oBrushDayHighlight.Dispose();
+                        oPen.Dispose();
                     }
                 }
                 // Stops adding rows once every day is drawn, so a short month draws five rows or
@@ -183,6 +186,11 @@ namespace MELSALIO.Plugins.PaintCalendar
                 if (nOffset >= nDayCount) 
                     break;
             }
+            fntMain.Dispose();
+            oBrush.Dispose();
+            sfHeader.Dispose();
+            sfDay.Dispose();
+            oBrushDayCenter.Dispose();
         }
         #endregion
     }

@@ -226,9 +226,8 @@ namespace MELSALIO.Plugins.PaintShapes
 		{
 			int nIndex = listShapes.SelectedIndex;
 
-			// With no selection nIndex is -1, which passes this check only when the list has no
-			// entries or more.
-			if (nIndex + 1 >= listShapes.Items.Count) return;
+			// Covers both no selection (-1) and the bottom entry.
+			if (nIndex < 0 || nIndex + 1 >= listShapes.Items.Count) return;
 
 			SettingsPaintShape oShape = m_oSettings.Shapes[nIndex];
 			m_oSettings.Shapes.RemoveAt(nIndex);

@@ -61,6 +61,7 @@ namespace MELSALIO.Plugins.PaintClock.Painters
 				fSecondsY2 = fY + fRSeconds * (float)Math.Sin(fOffset + fSecondsT);
 				pSeconds = new Pen(oBrush, 1);
 				oGraphics.DrawLine(pSeconds, fSecondsX, fSecondsY, fSecondsX2, fSecondsY2);
+				pSeconds.Dispose();
 			}
 			
 			float fRMinutes = 0.75f * fR;
@@ -74,6 +75,7 @@ namespace MELSALIO.Plugins.PaintClock.Painters
 			pMinutes.StartCap = System.Drawing.Drawing2D.LineCap.Round;
 			pMinutes.EndCap = System.Drawing.Drawing2D.LineCap.Round;
 			oGraphics.DrawLine(pMinutes, fMinutesX, fMinutesY, fMinutesX2, fMinutesY2);
+			pMinutes.Dispose();
 
 			float fRHours = 0.6f * fR;
 			// Hour is taken over 720 minutes, so 14:30 gives 870 minutes, wrapping past a full
@@ -87,6 +89,8 @@ namespace MELSALIO.Plugins.PaintClock.Painters
 			pHours.StartCap = System.Drawing.Drawing2D.LineCap.Round;
 			pHours.EndCap = System.Drawing.Drawing2D.LineCap.Round;
 			oGraphics.DrawLine(pHours, fHoursX, fHoursY, fHoursX2, fHoursY2);
+			pHours.Dispose();
+			oBrush.Dispose();
 		}
 	}
 }

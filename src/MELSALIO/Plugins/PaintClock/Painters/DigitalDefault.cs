@@ -61,6 +61,13 @@ namespace MELSALIO.Plugins.PaintClock.Painters {
             if (ShowSeconds) {
 			    oGraphics.DrawString(":", oFontHour, oForeBrush, oRectangleS, oStringFormatSep);
             }
+			oForeBrush.Dispose();
+			oFontHour.Dispose();
+			oFontDate.Dispose();
+			oStringFormatHourL.Dispose();
+			oStringFormatHourR.Dispose();
+			oStringFormatDate.Dispose();
+			oStringFormatSep.Dispose();
 		}
 
 		public void Draw(Graphics oGraphics, RectangleF oRectangle) {			

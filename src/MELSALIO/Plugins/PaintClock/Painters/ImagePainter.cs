@@ -90,6 +90,7 @@ namespace MELSALIO.Plugins.PaintClock.Painters {
 				// layers drawn after it.
 				oGraphics.Restore(oState);
 			}
+			oImageAttributes.Dispose();
 		}
         
 		/// <summary>
@@ -103,6 +104,7 @@ namespace MELSALIO.Plugins.PaintClock.Painters {
 			oGraphics.CompositingQuality=CompositingQuality.HighQuality;
 			oGraphics.SmoothingMode = SmoothingMode.HighQuality;
 			oGraphics.DrawImage(oImage, 0, 0, oBitmap.Width, oBitmap.Height);
+			oGraphics.Dispose();
 			return oBitmap;
 		}
 		
