@@ -46,8 +46,13 @@ namespace MELSALIO.Tests
 			using (Form oForm = new Form())
 			{
 				oForm.Controls.Add(oControl);
-				string sPath = Path.Combine(Private.Get<string>(oControl, "m_sPathPresets"), "Blue.DesktopPreset");
+				string sFolder = Private.Get<string>(oControl, "m_sPathPresets");
+				string sPath = Path.Combine(sFolder, "Blue.DesktopPreset");
 				File.Delete(sPath);
+				// A second preset, which deleting the other one must not load.
+				string sAmber = Path.Combine(sFolder, "Amber.DesktopPreset");
+				Directory.CreateDirectory(sFolder);
+				Run.Options("BackColor", "BrushColor1", "#FF778899").ToFile(sAmber);
 
 				Run.OnDialog<Form>(delegate (Form oDialog)
 				{
@@ -61,14 +66,24 @@ namespace MELSALIO.Tests
 				ComboBox oPresets = Private.Get<ComboBox>(oControl, "comboBoxPresets");
 				int nIndex = oPresets.Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Blue");
 				oPresets.SelectedIndex = nIndex;
-				FileXml oSaved = new FileXml();
-				oPlugins.ToOptions(oSaved);
-				Assert.Equal("#FF112233", oSaved.GetValue("BackColor", "BrushColor1", ""));
+				Func<string> Colour = delegate
+				{
+					FileXml oSaved = new FileXml();
+					oPlugins.ToOptions(oSaved);
+					return oSaved.GetValue("BackColor", "BrushColor1", "");
+				};
+				Assert.Equal("#FF112233", Colour());
 
+				// Deleting the last preset of the list keeps the settings as they are.
+				oPresets.SelectedIndex = oPresets.Items.Count - 1;
+				string sColour = Colour(), sLast = Path.Combine(sFolder, oPresets.SelectedItem + ".DesktopPreset");
 				Run.OnDialog<Form>(o => Run.Find<Button>(o).First(b => b.Text.Replace("&", "") == "Yes").PerformClick());
 				Private.Call(oControl, "buttonPresetDelete_Click", null, EventArgs.Empty);
-				Assert.False(File.Exists(sPath));
-				Assert.Equal(nIndex - 1, oPresets.SelectedIndex);
+				Assert.False(File.Exists(sLast));
+				Assert.Equal(0, oPresets.SelectedIndex);
+				Assert.Equal(sColour, Colour());
+				File.Delete(sPath);
+				File.Delete(sAmber);
 			}
 		}
 	}

@@ -128,9 +128,8 @@ namespace MELSALIO.Controls
 				File.Delete(sPath);
 				comboBoxPresets.Items.RemoveAt(iIdx);
 
-				// Selecting the previous entry reaches at worst index 0, "[Current Settings]", so
-				// no preset is loaded as a side effect.
-				comboBoxPresets.SelectedIndex = iIdx - 1;
+				// Selects "[Current Settings]", so no preset is loaded as a side effect.
+				comboBoxPresets.SelectedIndex = 0;
 			}
 			catch { }
 		}

@@ -69,7 +69,8 @@ namespace MELSALIO.Controls
 				StringFormat oSF = new StringFormat();
 				oSF.LineAlignment = oSF.Alignment = StringAlignment.Center;
 
-				e.Graphics.DrawString(m_sText, Font, new SolidBrush(m_oColorText), oRectText, oSF);
+				using (SolidBrush oBrush = new SolidBrush(m_oColorText)) e.Graphics.DrawString(m_sText, Font, oBrush, oRectText, oSF);
+				oSF.Dispose();
 			}
 
 			if (bHasBorder)
@@ -79,13 +80,15 @@ namespace MELSALIO.Controls
 				{
 					// A line runs under the caption and fades from the border colour to
 					// transparent across the horizontal gradient.
-					Rectangle oRL = new Rectangle(oRectText.Left, oRectText.Bottom, oRectText.Left + 3 * (oRectText.Right - oRectText.Left) / 2, oRectText.Bottom);
+					Rectangle oRL = new Rectangle(oRectText.Left, oRectText.Bottom, 3 * (oRectText.Right - oRectText.Left) / 2, oRectText.Bottom);
 					System.Drawing.Drawing2D.LinearGradientBrush oBrushL = new System.Drawing.Drawing2D.LinearGradientBrush(oRL, m_oColorBorder, Color.Transparent, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
-					e.Graphics.DrawLine(
-						new Pen(oBrushL),
+					using (Pen oPenL = new Pen(oBrushL)) e.Graphics.DrawLine(
+						oPenL,
 						oRL.Left, oRL.Top, oRL.Right, oRL.Top);
+					oBrushL.Dispose();
 				}
 			}
+			oPen.Dispose();
 		}
     }
 }

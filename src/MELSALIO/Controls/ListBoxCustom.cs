@@ -149,7 +149,7 @@ namespace MELSALIO.Controls
 				if (bItemSelected)
 					e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, e.Bounds);
 				else
-					e.Graphics.FillRectangle(new SolidBrush(this.BackColor), e.Bounds);
+					using (SolidBrush oBrush = new SolidBrush(this.BackColor)) e.Graphics.FillRectangle(oBrush, e.Bounds);
 
 				if (oItem.CanSelect || oItem.Text.Length > 0)
 				{
@@ -174,6 +174,7 @@ namespace MELSALIO.Controls
 							e.Graphics.DrawLine(oPen, nLineX, e.Bounds.Top, nLineX, e.Bounds.Bottom);
 
 						e.Graphics.DrawLine(oPen, nLineX, nLineY, nLineX2, nLineY);
+						oPen.Dispose();
 					}
 					
 					DrawItemNormal(e.Graphics, e.Bounds, oItem, bItemSelected);

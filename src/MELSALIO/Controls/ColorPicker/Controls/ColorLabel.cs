@@ -35,6 +35,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 			HatchBrush hatch = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.LightGray, Color.White);
 			oGraphics.RenderingOrigin = new Point(0, 0);
 			oGraphics.FillRectangle(hatch, 0, 0, ClientSize.Width-1, ClientSize.Height-1);
+			hatch.Dispose();
 		}
 
 		private void PaintFore(Graphics oGraphics)
@@ -44,6 +45,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 			LinearGradientBrush brush = new LinearGradientBrush(ClientRectangle,
 				Color.FromArgb(255, m_oSelectedColor), m_oSelectedColor, LinearGradientMode.Vertical);
 			oGraphics.FillRectangle(brush, 0, 0, ClientSize.Width-1, ClientSize.Height-1);
+			brush.Dispose();
 		}
 
 		private void PaintBorder(Graphics oGraphics)

@@ -142,6 +142,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 			// strip rather than with the control origin.
 			oGraphics.RenderingOrigin = m_oBoundsGradient.Location;
 			oGraphics.FillRectangle(oBrushBack, m_oBoundsGradient);			
+			oBrushBack.Dispose();
 		}
 
 		void PaintGradient(Graphics oGraphics)
@@ -184,6 +185,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 			}
 
 			oGraphics.FillRectangle(oBrush, m_oBoundsGradient);			
+			oBrush.Dispose();
 		}
 
 		void PaintBorder(Graphics oGraphics)
@@ -212,7 +214,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 			}
 
 			oGraphics.SmoothingMode = SmoothingMode.AntiAlias;
-			oGraphics.FillPolygon(new SolidBrush(this.ForeColor), aPoints);
+			using (SolidBrush oBrush = new SolidBrush(this.ForeColor)) oGraphics.FillPolygon(oBrush, aPoints);
 			oGraphics.DrawPolygon(SystemPens.ButtonHighlight, aPoints);
 		}
 

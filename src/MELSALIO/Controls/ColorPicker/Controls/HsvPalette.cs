@@ -88,6 +88,8 @@ namespace MELSALIO.Controls.ColorPicker.Controls
                         System.GC.Collect();
 
                         m_oBackImage = null;
+                        // The marker is worked out again for the new size.
+                        m_oSelectorPosition = Point.Empty;
                     }
                 }
 
@@ -141,7 +143,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 
             // Inner square in ForeColor, 3 by 3 pixels around the point, with an outer 5 by 5
             // highlight square around it.
-            oGraphics.DrawRectangle(new Pen(this.ForeColor), nX - nSize + 1, nY - nSize + 1, 2 * (nSize - 1) + 1, 2 * (nSize - 1) + 1);
+            using (Pen oPen = new Pen(this.ForeColor)) oGraphics.DrawRectangle(oPen, nX - nSize + 1, nY - nSize + 1, 2 * (nSize - 1) + 1, 2 * (nSize - 1) + 1);
             oGraphics.DrawRectangle(System.Drawing.SystemPens.ButtonHighlight, nX - nSize, nY - nSize, 2 * nSize + 1, 2 * nSize + 1);
         }
 

@@ -99,7 +99,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 
             Rectangle _ColorBounds = new Rectangle(left, oRectangle.Top + nColorMargin, nColorWidth, nColorHeight);
 
-            oGraphics.FillRectangle(new System.Drawing.SolidBrush(oItem.Color), _ColorBounds);
+            using (System.Drawing.SolidBrush oBrush = new System.Drawing.SolidBrush(oItem.Color)) oGraphics.FillRectangle(oBrush, _ColorBounds);
             // DrawRectangle covers Height + 1 rows, so the height is cut by one to keep the
             // outline within the filled swatch.
             oGraphics.DrawRectangle(Pens.Black, _ColorBounds.Left, _ColorBounds.Top, _ColorBounds.Width, _ColorBounds.Height - 1);

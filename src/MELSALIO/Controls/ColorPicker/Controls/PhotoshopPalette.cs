@@ -38,6 +38,7 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 				if (value == this.m_nSelectedAlpha) return;
 				this.m_nSelectedAlpha = value;
 				this.DestroyImage();
+				this.Invalidate();
 			}
 		}
 		/// <summary>
@@ -132,7 +133,11 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 				// The cache is rebuilt whenever the client size no longer matches the bitmap.
 				if (m_oBackImage != null)
 					if (m_oBackImage.Width != this.ClientSize.Width || m_oBackImage.Height != this.ClientSize.Height)
+					{
 						this.DestroyImage();
+						// The selector is worked out again for the new size.
+						this.m_oSelectorPosition = Point.Empty;
+					}
 				if (m_oBackImage == null)
 				{
 					m_oBackImage = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
@@ -156,9 +161,13 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 					oDrawGraphics.FillRectangle(oHatchBrush, this.ClientRectangle);
 					LinearGradientBrush oGradientBrush = new LinearGradientBrush(this.ClientRectangle, oColorBG, oColorAlphaBG, LinearGradientMode.Horizontal);
 					oDrawGraphics.FillRectangle(oGradientBrush, this.ClientRectangle);
+					oGradientBrush.Dispose();
 					Rectangle oInversePoint = this.ClientRectangle;
 					oGradientBrush = new LinearGradientBrush(oInversePoint, Color.Transparent, oColor, LinearGradientMode.Vertical);
 					oDrawGraphics.FillRectangle(oGradientBrush, oInversePoint);
+					oGradientBrush.Dispose();
+					oHatchBrush.Dispose();
+					oDrawGraphics.Dispose();
 				}
 				oGraphics.DrawImage(m_oBackImage, this.ClientRectangle);
 			}
@@ -183,10 +192,10 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 				this.m_oSelectorPosition.X = nX;
 				this.m_oSelectorPosition.Y = nY;
 			}
-			if (!this.m_oSelectorPosition.IsEmpty)
+			// Drawn at any position, the top-left corner (0, 0) included.
 			{
 				int nSize = 2;
-				oGraphics.DrawRectangle(new Pen(this.ForeColor),
+				using (Pen oPen = new Pen(this.ForeColor)) oGraphics.DrawRectangle(oPen,
 					nX - nSize + 1, nY - nSize + 1, 2*(nSize - 1) + 1, 2*(nSize - 1) + 1);
 				oGraphics.DrawRectangle(SystemPens.ButtonHighlight,
 					nX - nSize, nY - nSize, 2*nSize + 1, 2*nSize + 1);

@@ -66,7 +66,7 @@ namespace MELSALIO.Controls.Tracking.Rect
         public RectangleF RectValue
 		{
 			get { return this.m_oRectValue; }
-			set { this.m_oRectValue = value; }
+			set { this.m_oRectValue = value; this.Invalidate(); }
 		}
 		/// <summary>
 		/// Свойство: Не позволять сходить с ума
@@ -286,7 +286,7 @@ namespace MELSALIO.Controls.Tracking.Rect
 			if(this.m_oRectPainter == null)
 				this.m_oRectPainter = new RectPainterSimple(Color.FromArgb(96, this.ForeColor), Color.Transparent);
 			this.m_oRectPainter.Draw(oGraphics, this.m_oRectPaint);
-			oGraphics.DrawRectangle(new Pen(Color.FromArgb(96, this.ForeColor)), this.m_oRectPaint.X, this.m_oRectPaint.Y, this.m_oRectPaint.Width-1, this.m_oRectPaint.Height-1);
+			using (Pen oPen = new Pen(Color.FromArgb(96, this.ForeColor))) oGraphics.DrawRectangle(oPen, this.m_oRectPaint.X, this.m_oRectPaint.Y, this.m_oRectPaint.Width-1, this.m_oRectPaint.Height-1);
 		}
 		private void PaintSizes(Graphics oGraphics)
 		{
@@ -304,20 +304,22 @@ namespace MELSALIO.Controls.Tracking.Rect
 			Pen p = new Pen(this.m_oSizesColor, 1.0f);
 			Brush b = new SolidBrush(this.ForeColor);
 
-			string sLabelHorL = this.m_oRectValue.Left.ToString(this.m_sSizesFormat);
+			string sLabelHorL = (this.m_oRectValue.Left - this.m_oRectMax.Left).ToString(this.m_sSizesFormat);
 			PaintArrowHor(oGraphics, p, b, sLabelHorL, fLabelPosY, this.Margin.Left, this.m_oRectPaint.Left - 1, fMarginForText, fMarginArrow);
-			// The right and bottom labels show the distance in data units from the rectangle's
-			// edge to the edge of RectMax, not a screen distance.
+			// Each label shows the distance in data units from the rectangle's edge to the edge of
+			// RectMax, not a screen distance.
 			string sLabelHorR = (this.m_oRectMax.Right - this.m_oRectValue.Right).ToString(this.m_sSizesFormat);
 			PaintArrowHor(oGraphics, p, b, sLabelHorR, fLabelPosY, this.m_oRectPaint.Right + 1, this.ClientSize.Width - this.Margin.Right, fMarginForText, fMarginArrow);
 
-			string sLabelVerT = this.m_oRectValue.Top.ToString(this.m_sSizesFormat);
+			string sLabelVerT = (this.m_oRectValue.Top - this.m_oRectMax.Top).ToString(this.m_sSizesFormat);
 			PaintArrowVer(oGraphics, p, b, sLabelVerT, fLabelPosX, this.Margin.Top, this.m_oRectPaint.Top - 1, fMarginForText, fMarginArrow);
 			string sLabelVerB = (this.m_oRectMax.Bottom - this.m_oRectValue.Bottom).ToString(this.m_sSizesFormat);
 			PaintArrowVer(oGraphics, p, b, sLabelVerB, fLabelPosX, this.m_oRectPaint.Bottom + 1, this.ClientSize.Height - this.Margin.Bottom, fMarginForText, fMarginArrow);
 
 			string sLabelSize = "W: " + m_oRectValue.Width.ToString(m_sSizesFormat) + "\nH: " + m_oRectValue.Height.ToString(m_sSizesFormat);
 			oGraphics.DrawString(sLabelSize, this.Font, b, this.m_oRectPaint, this.m_oFormatCenter);
+			p.Dispose();
+			b.Dispose();
 		}
 		private void PaintArrowHor(Graphics oGraphics, Pen oPen, Brush oBrush, string sValue, float fCenterY, float fLeft, float fRight, float fMarginText, float fMarginArrow)
 		{
