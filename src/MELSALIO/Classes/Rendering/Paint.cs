@@ -257,6 +257,7 @@ namespace MELSALIO.Classes.Rendering
             
             // restore previous smoothing mode
             oGraphics.SmoothingMode = oOldSmoothingMode;
+            path.Dispose();
         }
         public void DrawRoundedRectangle(Graphics oGraphics, Pen oPen, Brush oBrush, int nLeft, int nTop, int nWidth, int nHeight, int cornerRadius)
         {
@@ -279,15 +280,21 @@ namespace MELSALIO.Classes.Rendering
             GraphicsPath path = new GraphicsPath();
             // plain or rounded outline
             if (ePenStyle == PenStyles.None || ePenStyle == PenStyles.Rect1 || ePenStyle == PenStyles.Rect2 || nRoundSize < 1)
-                path.AddPath(CreateRectanglePath(oRectangle), true);
+                using (GraphicsPath oPart = CreateRectanglePath(oRectangle)) path.AddPath(oPart, true);
             else
-                path.AddPath(CreateRoundedRectanglePath(oRectangle, nRoundSize), true);
+                using (GraphicsPath oPart = CreateRoundedRectanglePath(oRectangle, nRoundSize)) path.AddPath(oPart, true);
 
             // draw/fill path
             if (oBrush != null)
                 oGraphics.FillPath(oBrush, path);
             if (oPen != null)
                 oGraphics.DrawPath(oPen, path);
+
+            path.Dispose();
+            if (oBrush != null)
+                oBrush.Dispose();
+            if (oPen != null)
+                oPen.Dispose();
         }
         public void DrawEllipse(Graphics oGraphics, Rectangle oRectangle, PenStyles ePenStyle, Color oPenColor,
             BrushStyles eBrushStyle, Color oBrushColor1, Color oBrushColor2)
@@ -311,6 +318,12 @@ namespace MELSALIO.Classes.Rendering
                 oGraphics.FillPath(oBrush, path);
             if (oPen != null)
                 oGraphics.DrawPath(oPen, path);
+
+            path.Dispose();
+            if (oBrush != null)
+                oBrush.Dispose();
+            if (oPen != null)
+                oPen.Dispose();
         }
         public void DrawPolyline(Graphics oGraphics, System.Drawing.Point[] arPoints, PenStyles ePenStyle, Color oPenColor)
         {
@@ -318,7 +331,10 @@ namespace MELSALIO.Classes.Rendering
             Pen oPen = CreatePen(ePenStyle, oPenColor);
             // draw lines
             if (oPen != null)
+            {
                 oGraphics.DrawLines(oPen, arPoints);
+                oPen.Dispose();
+            }
         }
         //=========================================================================
         //
@@ -398,6 +414,8 @@ namespace MELSALIO.Classes.Rendering
 
                 // create brush with 'outer' and 'inner' colors
                 PathGradientBrush br = new PathGradientBrush(path);
+                // The brush keeps its own copy of the path.
+                path.Dispose();
                 // A single surround colour is applied to every boundary point of the path, so one
                 // value covers any ellipse or rectangle.
                 br.SurroundColors = new Color[] { oColor1 };

@@ -276,6 +276,9 @@ namespace MELSALIO.Classes.Rendering.Clock
           oGraphics.DrawString(sText, f, tb, rt, sf);
           oGraphics.Restore(state);
         }
+        tb.Dispose();
+        f.Dispose();
+        sf.Dispose();
       }
 
       // the text (hours)
@@ -307,6 +310,9 @@ namespace MELSALIO.Classes.Rendering.Clock
             oGraphics.Restore(state);
           }
         }
+        tb.Dispose();
+        f.Dispose();
+        sf.Dispose();
       }
 
       // the text (minutes)
@@ -337,6 +343,9 @@ namespace MELSALIO.Classes.Rendering.Clock
             oGraphics.Restore(state);
           }
         }
+        tb.Dispose();
+        f.Dispose();
+        sf.Dispose();
       }
 
       // the fore

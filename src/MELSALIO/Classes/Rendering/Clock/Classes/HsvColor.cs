@@ -31,7 +31,8 @@ namespace MELSALIO.Classes.Rendering.Clock.Classes
 
         public override bool Equals(object obj)
         {
-            // Throws if obj is not an HsvColor or is null, because of the unboxing cast.
+            // Null or another type is never equal.
+            if (!(obj is HsvColor)) return false;
             return this == (HsvColor)obj;
         }
 

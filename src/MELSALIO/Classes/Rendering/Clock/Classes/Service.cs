@@ -186,6 +186,8 @@ namespace MELSALIO.Classes.Rendering.Clock.Classes {
 				}
 
 				PathGradientBrush oPathGradientBrush = new PathGradientBrush(oPath);
+				// The brush keeps its own copy of the path.
+				oPath.Dispose();
 				
 				// One surround colour applies to every boundary point; oColor1 is the outer colour
 				// and oColor2 the centre colour.

@@ -108,6 +108,7 @@ namespace MELSALIO.Classes.Rendering.Clock.Classes
 			if (oBrush != null)
 			{
 				oGraphics.FillPath(oBrush, oPath);
+				oBrush.Dispose();
 			}
 
 			// Border width scales with the drawing size. A size of 1.0 with a factor of 2 gives a
@@ -116,7 +117,9 @@ namespace MELSALIO.Classes.Rendering.Clock.Classes
 			if (oPen != null)
 			{
 				oGraphics.DrawPath(oPen, oPath);
+				oPen.Dispose();
 			}
+			if (oPath != null) oPath.Dispose();
 		}
 
 		public void FromXmlNode(XmlNode oNode)
