@@ -65,8 +65,10 @@ public sealed partial class PreferencesPanel : EditorControl, IBorderPanel {
 		colorLabel.Text = Localization.TextResources.Text2( StringResolver.Lookup( -97442235 ), StringResolver.Lookup( -97437647 ) );
 
 		// Refills the styles so the item texts use the current language. The selection is restored
-		// from config.SelectedValue.
+		// from config.SelectedValue; busy keeps the handler from storing the cleared selection.
+		busy = true;
 		PopulateStyles();
+		busy = false;
 	}
 	#endregion IBorderPanel
 

@@ -128,6 +128,7 @@ public sealed class GradientBar : BaseControl
         HatchBrush H = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.LightGray, Color.White);
         g.RenderingOrigin = V_Scroll.Location;
         g.FillRectangle(H, V_Scroll);
+        H.Dispose();
     }
 
     /// <summary>Draw the gradient</summary>
@@ -171,6 +172,7 @@ public sealed class GradientBar : BaseControl
         }
 
         g.FillRectangle(B, V_Scroll);
+        B.Dispose();
     }
 
     /// <summary>Draw the border</summary>
@@ -200,12 +202,12 @@ public sealed class GradientBar : BaseControl
             // The triangle points left, with its tip at the bar's right edge and its base on the
             // control's right edge.
             P[0] = new Point(ClientRectangle.Right, V_CurY - (V_ScrollWidth / 2));
-            P[1] = new Point(ClientRectangle.Right - V_ScrollWidth, V_CurY);
+            P[1] = new Point(V_Scroll.Right, V_CurY);
             P[2] = new Point(ClientRectangle.Right, V_CurY + (V_ScrollWidth / 2));
         }
 
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        g.FillPolygon(new SolidBrush(ForeColor), P);
+        using (SolidBrush B = new SolidBrush(ForeColor)) g.FillPolygon(B, P);
         g.DrawPolygon(SystemPens.ButtonHighlight, P);
     }
 

@@ -53,6 +53,7 @@ public sealed class BorderModel {
 			System.Drawing.Drawing2D.LinearGradientMode.Vertical ) ) {
 			gfx.DrawString( title, font, titleBrush, titleRect, titleFormat );
 		}
+		titleFormat.Dispose();
 
 		Single top = 0;
 		Single cellWidth = rect.Width / 7;
@@ -133,6 +134,7 @@ public sealed class BorderModel {
 			}
 		}
 
+		cellFormat.Dispose();
 		font.Dispose();
 		font = null;
 	}

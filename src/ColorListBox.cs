@@ -109,7 +109,7 @@ public sealed class ColorListBox : ListBox
 		Rectangle color_rect = new Rectangle(pos_x,location.Top + color_padding,color_width,color_height);
 
 		//отрисовываем заливку цвета
-		surface.FillRectangle(new SolidBrush(element.SwatchColor),color_rect);
+		using (SolidBrush swatch_brush = new SolidBrush(element.SwatchColor)) surface.FillRectangle(swatch_brush,color_rect);
 
 		//отрисовываем границу отрисовки цвета
 		surface.DrawRectangle(Pens.Black,color_rect.Left,color_rect.Top,color_rect.Width,color_rect.Height - 1);

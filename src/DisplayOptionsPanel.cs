@@ -162,9 +162,9 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 		foreach (GradientDocument.PresetEntry preset in document.Presets) {
 			sourceComboBox.Items.Add( preset.Name );
 		}
-		// FindString matches by prefix, case-insensitively, and returns -1 with no match, which
-		// leaves nothing selected.
-		sourceComboBox.SelectedIndex = sourceComboBox.FindString( document.GetSourceName() );
+		// FindStringExact matches the whole name, case-insensitively, and returns -1 with no match,
+		// which leaves nothing selected.
+		sourceComboBox.SelectedIndex = sourceComboBox.FindStringExact( document.GetSourceName() );
 
 		sourceComboBox.EndUpdate();
 	}

@@ -88,12 +88,15 @@ public class TrayForm : Form
 	/// <summary>
 	/// Освобождение значка в трее
 	/// </summary>
-	protected void DisposeTrayIcon(bool disposing)
+	protected override void Dispose(bool disposing)
 	{
 		if (disposing){
-			// When disposing is false, the tray icon is left alone.
+			// When disposing is false, the tray icon, its menu and the timer are left alone.
 			notify_icon.Dispose();
+			notify_icon_menu.Dispose();
+			refresh_icon.Dispose();
 		}
+		base.Dispose(disposing);
 	}
 
 	/// <summary>
