@@ -41,6 +41,17 @@ namespace MELSALIO.Tests
 
 			PickColour(oPicker, 10, 255, "buttonCancel");
 			Assert.Equal(Color.FromArgb(128, 255, 0, 0), oSettings.BrushColor1);
+
+			// Bare hex in the Web Hex palette is read as hex, also when it holds decimal digits only.
+			Run.OnDialog<FormPicker>(delegate (FormPicker oDialog)
+			{
+				Private.Get<ToolStripDropDownButton>(oDialog, "toolPalettes").DropDownItems[2].PerformClick();
+				foreach (TextBox oBox in Run.Find<TextBox>(Private.Get<Panel>(oDialog, "panelPalettes")))
+					oBox.Text = "123456";
+				Private.Get<Button>(oDialog, "buttonOK").PerformClick();
+			});
+			Private.Call(oPicker, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+			Assert.Equal(Color.FromArgb(128, 0x12, 0x34, 0x56), oSettings.BrushColor1);
 		}
 
 		[Fact]

@@ -99,8 +99,10 @@ namespace MELSALIO.Controls.ColorPicker.Palettes
 				Color iColor = Color.Empty;
 				try
 				{
-					// FromHtml takes "#RRGGBB", "#RGB" and colour names. Bare hex such as "FF0000"
-					// fails here and is retried with '#' added.
+					// FromHtml takes "#RRGGBB", "#RGB" and colour names, but reads bare digits such
+					// as "123456" as a decimal number, so bare hex gets its '#' first.
+					if ((sColor.Length > 0) && (sColor.TrimStart("0123456789ABCDEFabcdef".ToCharArray()).Length == 0))
+						sColor = "#" + sColor;
 					iColor = System.Drawing.ColorTranslator.FromHtml(sColor);
 				}
 				catch
