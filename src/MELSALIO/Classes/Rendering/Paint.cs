@@ -142,8 +142,8 @@ namespace MELSALIO.Classes.Rendering
         }
         public Color MergeColors(Color oColor1, Color oColor2, double dAlpha1)
         {
-            return MergeColors((int)oColor1.A, (int)oColor1.R, (int)oColor1.G, (int)oColor1.B,
-                (int)oColor2.A, (int)oColor2.R, (int)oColor2.G, (int)oColor2.B, dAlpha1);
+            return MergeColors(oColor1.A, oColor1.R, oColor1.G, oColor1.B,
+                oColor2.A, oColor2.R, oColor2.G, oColor2.B, dAlpha1);
         }
 
         public GraphicsPath CreateRectanglePath(System.Drawing.Rectangle oRectangle)

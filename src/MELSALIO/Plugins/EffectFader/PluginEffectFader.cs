@@ -201,7 +201,7 @@ namespace MELSALIO.Plugins.EffectFader
 
 			for (int i = 0; i < nBlendItems; i++)
 			{
-				double nIndex = (double)i / (double)(nBlendItems - 1);
+				double nIndex = (double)i / (nBlendItems - 1);
 				oBlend.Positions[i] = (float)nIndex;
 				oBlend.Factors[i] = (float)Math.Pow(nIndex, 1.0 + 5.0 * m_oSettings.Top);
 			}

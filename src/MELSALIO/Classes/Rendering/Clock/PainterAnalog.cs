@@ -141,7 +141,7 @@ namespace MELSALIO.Classes.Rendering.Clock
           GraphicsState state = oGraphics.Save();
           oGraphics.TranslateTransform(x, y);
           oGraphics.ScaleTransform(fScaleX, fScaleY);
-          oGraphics.RotateTransform(((float)i) * 90.0f);
+          oGraphics.RotateTransform(i * 90.0f);
           // The tick rectangle is centred on radius px along the x axis, so Position sets the
           // middle of the tick, not its inner end.
           TicksMain.Shape.Draw(oGraphics, new RectangleF(px - (0.5f * len), -(0.5f * wdt), len, wdt), r, oTransformColor);
@@ -163,7 +163,7 @@ namespace MELSALIO.Classes.Rendering.Clock
             GraphicsState state = oGraphics.Save();
             oGraphics.TranslateTransform(x, y);
             oGraphics.ScaleTransform(fScaleX, fScaleY);
-            oGraphics.RotateTransform(((float)i) * 360.0f / 12.0f);
+            oGraphics.RotateTransform(i * 360.0f / 12.0f);
             TicksHours.Shape.Draw(oGraphics, new RectangleF(px - (0.5f * len), -(0.5f * wdt), len, wdt), r, oTransformColor);
             oGraphics.Restore(state);
           }
@@ -184,7 +184,7 @@ namespace MELSALIO.Classes.Rendering.Clock
             GraphicsState state = oGraphics.Save();
             oGraphics.TranslateTransform(x, y);
             oGraphics.ScaleTransform(fScaleX, fScaleY);
-            oGraphics.RotateTransform(((float)i) * 360.0f / 60.0f);
+            oGraphics.RotateTransform(i * 360.0f / 60.0f);
             TicksMinutes.Shape.Draw(oGraphics, new RectangleF(px - (0.5f * len), -(0.5f * wdt), len, wdt), r, oTransformColor);
             oGraphics.Restore(state);
           }
@@ -261,7 +261,7 @@ namespace MELSALIO.Classes.Rendering.Clock
           oGraphics.TranslateTransform(x, y);
           oGraphics.ScaleTransform(fScaleX, fScaleY);
           // Angle -90 puts label 0 at 12 o'clock; the others step clockwise by 90 degrees.
-          float ax = (-90.0f + (((float)i) * 90.0f));
+          float ax = (-90.0f + (i * 90.0f));
           oGraphics.RotateTransform(ax);
           // Move out to the label radius after rotating, so the label sits on the circle at angle
           // ax.

@@ -240,8 +240,8 @@ namespace MELSALIO.Controls.ColorPicker.Controls
 		{
 			// This is the inverse of the selector mapping. Integer division truncates: x 50 of
 			// width 101 gives 50, and y 25 of height 101 gives 100 - 25 = 75.
-			int nSaturation = (int)(100*nX/(m_oBackImage.Width - 1));
-			int nValue = (int)(100 - 100*nY/(m_oBackImage.Height - 1));
+			int nSaturation = 100*nX/(m_oBackImage.Width - 1);
+			int nValue = 100 - 100*nY/(m_oBackImage.Height - 1);
 			// Hue is kept as it is. The field only picks saturation and value.
 			int nHue = this.m_oSelectedColor.Hue;
 			return new HsvColor(nHue, nSaturation, nValue);

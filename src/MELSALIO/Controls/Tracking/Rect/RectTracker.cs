@@ -390,21 +390,21 @@ namespace MELSALIO.Controls.Tracking.Rect
 			// This maps RectMax onto the client area inside the margins. Example: client width
 			// 110, margins 5 and 5, RectMax X 0..100; data 50 gives 5 + 99*50/100 = 54.5. The
 			// 0.001 floor avoids dividing by zero when RectMax has zero width.
-			return (float)this.Margin.Left + ((float)this.ClientSize.Width - 1 - this.Margin.Horizontal)*(fDataX - this.m_oRectMax.X)/Math.Max(0.001f, this.m_oRectMax.Width);
+			return this.Margin.Left + ((float)this.ClientSize.Width - 1 - this.Margin.Horizontal)*(fDataX - this.m_oRectMax.X)/Math.Max(0.001f, this.m_oRectMax.Width);
 		}
 		private float ToScreenY(float fDataY)
 		{
-			return (float)this.Margin.Top + ((float)this.ClientSize.Height - 1 - this.Margin.Vertical)*(fDataY - this.m_oRectMax.Y)/Math.Max(0.001f, this.m_oRectMax.Height);
+			return this.Margin.Top + ((float)this.ClientSize.Height - 1 - this.Margin.Vertical)*(fDataY - this.m_oRectMax.Y)/Math.Max(0.001f, this.m_oRectMax.Height);
 		}
 		private float ToDataX(float fScreenX)
 		{
 			// This is the inverse of ToScreenX. The floor guards against a client area no wider
 			// than its margins.
-			return m_oRectMax.X + m_oRectMax.Width*(fScreenX - this.Margin.Left)/Math.Max(0.001f, (float)(this.ClientSize.Width - 1 - this.Margin.Horizontal));
+			return m_oRectMax.X + m_oRectMax.Width*(fScreenX - this.Margin.Left)/Math.Max(0.001f, this.ClientSize.Width - 1 - this.Margin.Horizontal);
 		}
 		private float ToDataY(float fScreenY)
 		{
-			return m_oRectMax.Y + m_oRectMax.Height*(fScreenY - this.Margin.Top)/Math.Max(0.001f, (float)(this.ClientSize.Height - 1 - this.Margin.Vertical));
+			return m_oRectMax.Y + m_oRectMax.Height*(fScreenY - this.Margin.Top)/Math.Max(0.001f, this.ClientSize.Height - 1 - this.Margin.Vertical);
 		}
 	#endregion
 

@@ -84,7 +84,7 @@ namespace MELSALIO.Plugins.PaintClock.Painters {
 				oGraphics.PixelOffsetMode = PixelOffsetMode.Half;
 				// The image is centred on the translated origin so rotation turns it about the
 				// middle of the clock.
-				oRect = new Rectangle((int)(-0.5f*oImage.Width-1), (int)(-0.5f*oImage.Height-1), (int)(oImage.Width), (int)(oImage.Height));
+				oRect = new Rectangle((int)(-0.5f*oImage.Width-1), (int)(-0.5f*oImage.Height-1), oImage.Width, oImage.Height);
 				oGraphics.DrawImage(oImage, oRect, 0, 0, oImage.Width, oImage.Height, GraphicsUnit.Pixel, oImageAttributes);
 				// Restoring the state undoes the transform and the PixelOffsetMode change for the
 				// layers drawn after it.
