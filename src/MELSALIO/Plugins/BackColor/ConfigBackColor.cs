@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using MELSALIO.Controls;
+using static MELSALIO.Classes.Rendering.Paint;
 
 
 namespace MELSALIO.Plugins.BackColor
@@ -188,10 +189,10 @@ namespace MELSALIO.Plugins.BackColor
 			checkBoxEnable.Checked = m_oPlugin.Enabled;
 			groupSettings.Enabled = m_oPlugin.Enabled;
 
-			// The second argument is passed as 1, the solid fill id, the same fallback used when
-			// reading the selection.
-			comboBoxBrushType.SelectItem(m_oSettings.BrushType, 1);
-			colorBrushColor1.SelectedColor = m_oSettings.BrushColor1; ;
+			// The second argument is the solid fill id, the same fallback used when reading the
+			// selection.
+			comboBoxBrushType.SelectItem(m_oSettings.BrushType, (int)BrushStyles.Solid);
+			colorBrushColor1.SelectedColor = m_oSettings.BrushColor1;
 			colorBrushColor2.SelectedColor = m_oSettings.BrushColor2;
 
 			m_bBusy = false;
@@ -219,9 +220,9 @@ namespace MELSALIO.Plugins.BackColor
 			if(m_bBusy) return;
 			m_bBusy = true;
 
-			// Reads the id of the chosen entry, not its list index, passing 1, the solid fill id,
-			// as the fallback.
-			m_oSettings.BrushType = comboBoxBrushType.GetSelectedValue(1);
+			// Reads the id of the chosen entry, not its list index, passing the solid fill id as
+			// the fallback.
+			m_oSettings.BrushType = comboBoxBrushType.GetSelectedValue((int)BrushStyles.Solid);
 
 			m_bBusy = false;
 		}
@@ -258,14 +259,14 @@ namespace MELSALIO.Plugins.BackColor
 
 			// Ids are sparse; settings store the id, so changing an id breaks values already
 			// saved.
-			comboBoxBrushType.ItemAdd("Solid", 1);
-			comboBoxBrushType.ItemAdd("Gradient Horizontal", 10);
-			comboBoxBrushType.ItemAdd("Gradient Vertical", 11);
-			comboBoxBrushType.ItemAdd("Gradient Diagonal1", 14);
-			comboBoxBrushType.ItemAdd("Gradient Diagonal2", 16);
+			comboBoxBrushType.ItemAdd("Solid", (int)BrushStyles.Solid);
+			comboBoxBrushType.ItemAdd("Gradient Horizontal", (int)BrushStyles.GradientHorizontal);
+			comboBoxBrushType.ItemAdd("Gradient Vertical", (int)BrushStyles.GradientVertical);
+			comboBoxBrushType.ItemAdd("Gradient Diagonal1", (int)BrushStyles.GradientDiagonal1);
+			comboBoxBrushType.ItemAdd("Gradient Diagonal2", (int)BrushStyles.GradientDiagonal2);
 
-			comboBoxBrushType.ItemAdd("Center Wide", 21);
-			comboBoxBrushType.ItemAdd("Center Cross", 23);
+			comboBoxBrushType.ItemAdd("Center Wide", (int)BrushStyles.CenterWide);
+			comboBoxBrushType.ItemAdd("Center Cross", (int)BrushStyles.CenterCross);
 
 			comboBoxBrushType.EndUpdate();
 		}

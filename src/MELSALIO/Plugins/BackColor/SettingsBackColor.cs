@@ -10,7 +10,7 @@ namespace MELSALIO.Plugins.BackColor
 		/// <summary>
 		/// Brush type id; it matches an id in the fill style list of the settings control.
 		/// </summary>
-		public int BrushType = 1;
+		public int BrushType = (int)MELSALIO.Classes.Rendering.Paint.BrushStyles.Solid;
 		public Color BrushColor1 = SystemColors.Desktop;
 		public Color BrushColor2 = Color.Black;
 

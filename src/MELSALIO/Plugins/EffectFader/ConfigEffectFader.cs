@@ -345,7 +345,7 @@ namespace MELSALIO.Plugins.EffectFader
             if (this.listViewType.SelectedIndices.Count > 0)
             {
                 m_oSettings.Layout = this.listViewType.SelectedIndices[0];
-                if (m_oSettings.Layout == 0)
+                if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutHorizontal)
                 {
                     this.labelValue1Title.Text = "Left";
                     this.labelValue2Title.Text = "Right";
@@ -363,7 +363,7 @@ namespace MELSALIO.Plugins.EffectFader
                     m_oSettings.Top = 0.0;
                     m_oSettings.Bottom = 1.0;
                 }
-                else if (m_oSettings.Layout == 1)
+                else if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutVertical)
                 {
                     this.labelValue1Title.Text = "Top";
                     this.labelValue2Title.Text = "Bottom";
@@ -376,7 +376,7 @@ namespace MELSALIO.Plugins.EffectFader
                     m_oSettings.Left = 0.0;
                     m_oSettings.Right = 1.0;
                 }
-                else if (m_oSettings.Layout == 2)
+                else if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutEllipse)
                 {
                     this.labelValue1Title.Text = "Size";
                     this.labelValue2Title.Text = "Fade";
@@ -452,7 +452,7 @@ namespace MELSALIO.Plugins.EffectFader
 
 
             // update
-            if (m_oSettings.Layout == 0)
+            if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutHorizontal)
             {
                 // handle
                 if (this.numericValue1.Value >= this.numericValue2.Value)
@@ -465,7 +465,7 @@ namespace MELSALIO.Plugins.EffectFader
                 m_oSettings.Top = 0.0;
                 m_oSettings.Bottom = 1.0;
             }
-            else if (m_oSettings.Layout == 1)
+            else if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutVertical)
             {
                 // handle
                 if (this.numericValue1.Value >= this.numericValue2.Value)
@@ -476,7 +476,7 @@ namespace MELSALIO.Plugins.EffectFader
                 m_oSettings.Left = 0.0;
                 m_oSettings.Right = 1.0;
             }
-            else if (m_oSettings.Layout == 2)
+            else if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutEllipse)
             {
                 m_oSettings.Left = (double)this.numericValue1.Value / 100.0;
                 m_oSettings.Right = 1.0 - m_oSettings.Left;
@@ -500,7 +500,7 @@ namespace MELSALIO.Plugins.EffectFader
 
 
             // update
-            if (m_oSettings.Layout == 0)
+            if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutHorizontal)
             {
                 // handle
                 if (this.numericValue2.Value <= this.numericValue1.Value)
@@ -511,7 +511,7 @@ namespace MELSALIO.Plugins.EffectFader
                 m_oSettings.Top = 0.0;
                 m_oSettings.Bottom = 1.0;
             }
-            else if (m_oSettings.Layout == 1)
+            else if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutVertical)
             {
                 // handle
                 if (this.numericValue2.Value <= this.numericValue1.Value)
@@ -522,7 +522,7 @@ namespace MELSALIO.Plugins.EffectFader
                 m_oSettings.Left = 0.0;
                 m_oSettings.Right = 1.0;
             }
-            else if (m_oSettings.Layout == 2)
+            else if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutEllipse)
             {
                 m_oSettings.Top = (double)this.numericValue2.Value / 100.0;
                 m_oSettings.Bottom = 1.0 - m_oSettings.Top;

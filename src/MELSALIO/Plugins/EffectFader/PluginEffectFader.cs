@@ -70,9 +70,9 @@ namespace MELSALIO.Plugins.EffectFader
 
 			try
 			{
-				if (m_oSettings.Layout == 0 || m_oSettings.Layout == 1)
+				if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutHorizontal || m_oSettings.Layout == SettingsEffectFader.c_nLayoutVertical)
 					DrawSide(oGraphics, nWidth, nHeight);
-				else if (m_oSettings.Layout == 2)
+				else if (m_oSettings.Layout == SettingsEffectFader.c_nLayoutEllipse)
 					DrawEllipse(oGraphics, nWidth, nHeight);
 			}
 			catch { }
@@ -221,10 +221,10 @@ namespace MELSALIO.Plugins.EffectFader
 				int nMin = Math.Min(nWidth, nHeight);
 				// Circle diameter scales with Left from 0 up to twice the longer side. On
 				// 1920x1080 with Left 0.5: nMax 3840, nMin 1080, diameter 540 + 1380 = 1920.
-				int nCordinate = (int)(m_oSettings.Left * nMin + (nMax - nMin) * m_oSettings.Left);
+				int nDiameter = (int)(m_oSettings.Left * nMin + (nMax - nMin) * m_oSettings.Left);
 
 				// The circle is centred on the screen and may extend past its edges.
-				Rectangle oInnerRect = new Rectangle( (nWidth - nCordinate)/2, (nHeight - nCordinate)/2, nCordinate, nCordinate);
+				Rectangle oInnerRect = new Rectangle( (nWidth - nDiameter)/2, (nHeight - nDiameter)/2, nDiameter, nDiameter);
 				GraphicsPath oPath = new GraphicsPath();
 				oPath.AddEllipse(oInnerRect);
 				PathGradientBrush oBrush = new PathGradientBrush(oPath);

@@ -66,7 +66,7 @@ namespace MELSALIO.Plugins.ImagesLocal
 				textBoxFolders.Text			= "";
 			// Shrink is stored inverted: 0 means shrink on, so a checked box saves 0 and an
 			// unchecked one saves 1.
-			checkBoxShrink.Checked			= (m_oSettings.Shrink == 0);
+			checkBoxShrink.Checked			= (m_oSettings.Shrink == SettingsImagesLocal.c_nShrinkMin);
 			// The stored interval snaps to the nearest list entry at or above it, e.g. 20 minutes
 			// shows as "Every 30 minutes".
 			comboBoxUpdate.SelectedIndex	= IndexFromMilliseconds(m_oPlugin.UpdateInterval);
@@ -124,7 +124,7 @@ namespace MELSALIO.Plugins.ImagesLocal
 			m_bBusy						= true;
 
 			// update
-			m_oSettings.Shrink			= (checkBoxShrink.Checked ? 0 : 1);
+			m_oSettings.Shrink			= (checkBoxShrink.Checked ? SettingsImagesLocal.c_nShrinkMin : SettingsImagesLocal.c_nShrinkMax);
 
 			// busy
 			m_bBusy						= false;

@@ -109,7 +109,7 @@ namespace MELSALIO.Plugins.ImagesLocal
 				double dScale = 1.0;
 				// Shrink 0 fits the whole picture inside the area; any other value fills the area
 				// and clips the overflow.
-				if (m_oSettings.Shrink == 0) dScale = Math.Min(dWidth / m_oCurrentImage.Width, dHeight / m_oCurrentImage.Height);
+				if (m_oSettings.Shrink == SettingsImagesLocal.c_nShrinkMin) dScale = Math.Min(dWidth / m_oCurrentImage.Width, dHeight / m_oCurrentImage.Height);
 				else dScale = Math.Max(dWidth / m_oCurrentImage.Width, dHeight / m_oCurrentImage.Height);
 
 				ImageInfo oInfo = (ImageInfo)m_oCurrentImage.Tag;

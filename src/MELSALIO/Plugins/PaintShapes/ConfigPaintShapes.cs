@@ -31,21 +31,21 @@ namespace MELSALIO.Plugins.PaintShapes
 				string sName = "";
 				Image oImage = null;
 
-				// Type codes 0, 1 and 2 match the values set by the three Add handlers; any other
-				// code leaves the entry without text or image unless it has a name.
+				// The type codes match the values set by the three Add handlers; any other code
+				// leaves the entry without text or image unless it has a name.
 				switch (Shape.Type)
 				{
-					case 0:
+					case SettingsPaintShape.c_nTypeRectangle:
 						sName = "Rectangle";
 						oImage = Properties.Resources.ShapeRectangle16;
 						break;
 
-					case 1:
+					case SettingsPaintShape.c_nTypeEllipse:
 						sName = "Ellipse";
 						oImage = Properties.Resources.ShapeEllipse16;
 						break;
 
-					case 2:
+					case SettingsPaintShape.c_nTypeRoundRectangle:
 						sName = "Round Rectangle";
 						oImage = Properties.Resources.ShapeRoundRectangle16;
 						break;
@@ -132,7 +132,7 @@ namespace MELSALIO.Plugins.PaintShapes
 		private void toolAddRectangle_Click(object sender, EventArgs e)
 		{
 			SettingsPaintShape oShape = new SettingsPaintShape();
-			oShape.Type = 0;
+			oShape.Type = SettingsPaintShape.c_nTypeRectangle;
 			// New shapes start centred, covering the middle 60% of each axis in fractional
 			// coordinates.
 			oShape.X1 = 0.2;
@@ -150,7 +150,7 @@ namespace MELSALIO.Plugins.PaintShapes
 		private void toolAddEllipse_Click(object sender, EventArgs e)
 		{
 			SettingsPaintShape oShape = new SettingsPaintShape();
-			oShape.Type = 1;
+			oShape.Type = SettingsPaintShape.c_nTypeEllipse;
 			oShape.X1 = 0.2;
 			oShape.Y1 = 0.2;
 			oShape.X2 = 0.8;
@@ -164,7 +164,7 @@ namespace MELSALIO.Plugins.PaintShapes
 		private void toolAddRoundRectangle_Click(object sender, EventArgs e)
 		{
 			SettingsPaintShape oShape = new SettingsPaintShape();
-			oShape.Type = 2;
+			oShape.Type = SettingsPaintShape.c_nTypeRoundRectangle;
 			oShape.X1 = 0.2;
 			oShape.Y1 = 0.2;
 			oShape.X2 = 0.8;

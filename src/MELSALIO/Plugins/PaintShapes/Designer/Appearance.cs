@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using MELSALIO.Controls.ColorPicker;
+using static MELSALIO.Classes.Rendering.Paint;
 
 namespace MELSALIO.Plugins.PaintShapes.Designer
 {
@@ -21,15 +22,15 @@ public partial class Appearance : UserControl
 
 			comboBoxBrushType.BeginUpdate();
 			comboBoxBrushType.Items.Clear();
-			comboBoxBrushType.Items.Add(new ComboBoxItem("None", 0));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Solid", 1));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Horizontal", 10));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Vertical", 11));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Diagonal1", 14));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Diagonal2", 16));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Center Wide", 21));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Center Spot", 22));
-			comboBoxBrushType.Items.Add(new ComboBoxItem("Center Cross", 23));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("None", (int)BrushStyles.None));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Solid", (int)BrushStyles.Solid));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Horizontal", (int)BrushStyles.GradientHorizontal));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Vertical", (int)BrushStyles.GradientVertical));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Diagonal1", (int)BrushStyles.GradientDiagonal1));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Gradient Diagonal2", (int)BrushStyles.GradientDiagonal2));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Center Wide", (int)BrushStyles.CenterWide));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Center Spot", (int)BrushStyles.CenterSpot));
+			comboBoxBrushType.Items.Add(new ComboBoxItem("Center Cross", (int)BrushStyles.CenterCross));
 			comboBoxBrushType.EndUpdate();
 
 			comboBoxPenType.BeginUpdate();
