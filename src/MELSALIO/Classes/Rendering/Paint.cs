@@ -206,11 +206,11 @@ namespace MELSALIO.Classes.Rendering
         {
             GraphicsPath path = new GraphicsPath();
 
-                float dWidth = 0.5f * nWidth;
-                float dHeight = 0.5f * nHeight;
+                float fRadiusX = 0.5f * nWidth;
+                float fRadiusY = 0.5f * nHeight;
 
-                float dX = nLeft + dWidth;
-                float dY = nTop + dHeight;
+                float fCenterX = nLeft + fRadiusX;
+                float fCenterY = nTop + fRadiusY;
 
                 // At least 4 points are always used, so a small or negative nPoints still yields a
                 // closed diamond shape.
@@ -220,8 +220,8 @@ namespace MELSALIO.Classes.Rendering
                 {
                     // The points step evenly around the circle starting at angle 0 (the rightmost
                     // point), and AddLines joins them in order.
-                    arPoints[i].X = dX + dWidth * (float)Math.Cos(2 * Math.PI * i / arPoints.Length);
-                    arPoints[i].Y = dY + dHeight * (float)Math.Sin(2 * Math.PI * i / arPoints.Length);
+                    arPoints[i].X = fCenterX + fRadiusX * (float)Math.Cos(2 * Math.PI * i / arPoints.Length);
+                    arPoints[i].Y = fCenterY + fRadiusY * (float)Math.Sin(2 * Math.PI * i / arPoints.Length);
                 }
 
                 path.AddLines(arPoints);

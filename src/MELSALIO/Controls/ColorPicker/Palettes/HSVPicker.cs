@@ -97,14 +97,14 @@ namespace MELSALIO.Controls.ColorPicker.Palettes
       // Builds the slider gradient from full to zero value for the current hue and saturation,
       // then places the thumb at (100 - value) / 100.
       HsvColor oColor = HsvColor.FromColor(m_oSelectedColor);
-      int cv = oColor.Value;
+      int nValue = oColor.Value;
       GradientList oGradient = new GradientList();
       oColor.Value = 100;
       oGradient.Add(new GradientList.Item(Color.FromArgb(m_oSelectedColor.A, oColor.ToColor()), 0));
       oColor.Value = 0;
       oGradient.Add(new GradientList.Item(Color.FromArgb(m_oSelectedColor.A, oColor.ToColor()), 1));
       colorSelector.Gradient = oGradient;
-      colorSelector.Value = (100 - cv) / 100.0;
+      colorSelector.Value = (100 - nValue) / 100.0;
     }
   }
 }
