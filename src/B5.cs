@@ -45,12 +45,12 @@ public sealed partial class PreferencesPanel : EditorControl, IBorderPanel {
 		}
 		busy = true;
 
-		enabledCheckBox.Checked = settings.ahj();
-		optionsGroupBox.Enabled = settings.ahj();
+		enabledCheckBox.Checked = settings.IsEnabled();
+		optionsGroupBox.Enabled = settings.IsEnabled();
 
 		styleComboBox.SelectValue( config.SelectedValue, 1 );
-		backColorButton.abz( config.BackColor );
-		textColorButton.abz( config.TextColor );
+		backColorButton.SelectedColor( config.BackColor );
+		textColorButton.SelectedColor( config.TextColor );
 
 		// Clears the changed flag once the stored values are shown, so a fresh load never counts
 		// as an edit.
@@ -79,7 +79,7 @@ public sealed partial class PreferencesPanel : EditorControl, IBorderPanel {
 		}
 		busy = true;
 
-		settings.ei( enabledCheckBox.Checked );
+		settings.SetEnabled( enabledCheckBox.Checked );
 		MarkChanged();
 		optionsGroupBox.Enabled = enabledCheckBox.Checked;
 
@@ -109,7 +109,7 @@ public sealed partial class PreferencesPanel : EditorControl, IBorderPanel {
 		}
 		busy = true;
 
-		config.BackColor = backColorButton.abz();
+		config.BackColor = backColorButton.SelectedColor();
 		MarkChanged();
 
 		busy = false;
@@ -121,7 +121,7 @@ public sealed partial class PreferencesPanel : EditorControl, IBorderPanel {
 		}
 		busy = true;
 
-		config.TextColor = textColorButton.abz();
+		config.TextColor = textColorButton.SelectedColor();
 		MarkChanged();
 
 		busy = false;

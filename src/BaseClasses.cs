@@ -34,11 +34,11 @@ public sealed class GradientBar : BaseControl
     /// <summary>Vertically oriented</summary>
     private bool V_Vertical = true;
     /// <summary>Is vertically oriented</summary>
-    public bool GetBarVisible()
+    public bool GetVertical()
     { return V_Vertical; }
     /// <summary>Set the vertical orientation</summary>
     /// <param name="value">Value</param>
-    public void SetBarVisible(bool value)
+    public void SetVertical(bool value)
     { V_Vertical = value; Invalidate(); }
 
     /// <summary>Gradient items</summary>
@@ -142,11 +142,11 @@ public sealed class GradientBar : BaseControl
 
         // A single stop cannot form a gradient, so the bar is filled with that one colour.
         if (V_Gradient.Count < 2)
-            B = new SolidBrush(V_Gradient[0].afa);
+            B = new SolidBrush(V_Gradient[0].Color);
 
         else
         {
-            LinearGradientBrush LGB = new LinearGradientBrush(V_Scroll, V_Gradient[0].afa, V_Gradient[V_Gradient.Count - 1].afa, V_Vertical ? LinearGradientMode.Vertical : LinearGradientMode.Horizontal);
+            LinearGradientBrush LGB = new LinearGradientBrush(V_Scroll, V_Gradient[0].Color, V_Gradient[V_Gradient.Count - 1].Color, V_Vertical ? LinearGradientMode.Vertical : LinearGradientMode.Horizontal);
 
             double minLev = 0;
             double maxLev = 1;
@@ -161,8 +161,8 @@ public sealed class GradientBar : BaseControl
 
                 for (int n = 0; n < V_Gradient.Count; n++)
                 {
-                    CB.Positions[n] = (float)((V_Gradient[n].afb - minLev) / dist);
-                    CB.Colors[n] = V_Gradient[n].afa;
+                    CB.Positions[n] = (float)((V_Gradient[n].Level - minLev) / dist);
+                    CB.Colors[n] = V_Gradient[n].Color;
                 }
 
                 LGB.InterpolationColors = CB;
@@ -179,7 +179,7 @@ public sealed class GradientBar : BaseControl
     /// <param name="g">Graphics surface</param>
     private void cm_DrawBorder(Graphics g)
     {
-        ControlPaint.DrawBorder3D(g, V_Scroll, uk());
+        ControlPaint.DrawBorder3D(g, V_Scroll, GetBorderStyle());
     }
 
     /// <summary>Draw the scroller</summary>
@@ -301,7 +301,7 @@ public sealed class ColorSettingsOptions
         // Each value falls back to the default given here when its entry is absent, so older files
         // still load.
         V_Enable = XmlValueReader.ReadValue(settings, StringResolver.Lookup(-97446181), true);
-        V_Options.xa(settings.SelectSingleNode(StringResolver.Lookup(-97446195)));
+        V_Options.LoadFromXml(settings.SelectSingleNode(StringResolver.Lookup(-97446195)));
         V_Scale = XmlValueReader.ReadValue(settings, StringResolver.Lookup(-97446207), 1.0);
     }
 
@@ -311,11 +311,11 @@ public sealed class ColorSettingsOptions
     {
         // Writes the same keys that LoadFromXml reads; the options group goes between an opening
         // and a closing line so it can be read back as a child node.
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97446181), V_Enable));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97446181), V_Enable));
         output.AppendLine(StringResolver.Lookup(-97446154));
-        V_Options.xa(output);
+        V_Options.SaveToText(output);
         output.AppendLine(StringResolver.Lookup(-97446168));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97446207), V_Scale));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97446207), V_Scale));
     }
 }
 #endregion
@@ -381,7 +381,7 @@ public class ComponentSettings
         if (settings == null) return;
 
         V_Enable = XmlValueReader.ReadValue(settings, StringResolver.Lookup(-97446181), true);
-        V_Options.xa(settings.SelectSingleNode(StringResolver.Lookup(-97446195)));
+        V_Options.LoadFromXml(settings.SelectSingleNode(StringResolver.Lookup(-97446195)));
         // The scale uses a different key from the one ColorSettingsOptions uses for its scale.
         V_Scale = XmlValueReader.ReadValue(settings, StringResolver.Lookup(-97436164), 1.0);
         V_Weight = XmlValueReader.ReadValue(settings, StringResolver.Lookup(-97436495), 1.0);
@@ -394,13 +394,13 @@ public class ComponentSettings
     {
         // Key and order mirror LoadFromXml; a key renamed in one method must be renamed in the
         // other.
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97446181), V_Enable));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97446181), V_Enable));
         output.AppendLine(StringResolver.Lookup(-97446154));
-        V_Options.xa(output);
+        V_Options.SaveToText(output);
         output.AppendLine(StringResolver.Lookup(-97446168));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97436164), V_Scale));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97436495), V_Weight));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97447655), V_Threshold));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97436164), V_Scale));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97436495), V_Weight));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97447655), V_Threshold));
     }
 }
 
@@ -497,12 +497,12 @@ public sealed class TextSettings
     /// <param name="output">Output</param>
     public void SaveToText(StringBuilder output)
     {
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97446181), V_Visible));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97442416), V_Font));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97436263), V_Color));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97436164), V_Thickness));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97446207), V_Margin));
-        output.AppendLine(XmlValueReader.ReadValue(StringResolver.Lookup(-97447668), V_ShowLabels));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97446181), V_Visible));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97442416), V_Font));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97436263), V_Color));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97436164), V_Thickness));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97446207), V_Margin));
+        output.AppendLine(XmlValueReader.WriteValue(StringResolver.Lookup(-97447668), V_ShowLabels));
     }
 }
 #endregion
@@ -518,7 +518,7 @@ public sealed partial class GradientDocument
     /// <summary>Reversed direction</summary>
     public bool Reversed;
     /// <summary>Source</summary>
-    private GradientSource intSource;
+    private GradientSource V_Source;
     /// <summary>Source key</summary>
     private string V_Key = StringResolver.Lookup(-97448784);
     /// <summary>Start ratio</summary>
@@ -539,7 +539,7 @@ public sealed partial class GradientDocument
         // application folder.
         Presets.Add(new PresetEntry(StringResolver.Lookup(-97448743), false));
         Presets.Add(new PresetEntry(StringResolver.Lookup(-97448784), false));
-        Presets.acg(Application.StartupPath + StringResolver.Lookup(-97448767));
+        Presets.AddFolder(Application.StartupPath + StringResolver.Lookup(-97448767));
     }
 
     /// <summary>Key of the source</summary>
@@ -552,36 +552,36 @@ public sealed partial class GradientDocument
     {
         V_Key = value;
         // Clearing the cached source makes the next GetSource build one for the new key.
-        intSource = null;
+        V_Source = null;
     }
 
     /// <summary>Gets the source</summary>
     public GradientSource GetSource()
     {
         // The source is created on first request and reused until the key changes.
-        if (intSource == null)
+        if (V_Source == null)
         {
             if (V_Key == StringResolver.Lookup(-97448784))
-                intSource = new AnalogClockPainter();
+                V_Source = new AnalogClockPainter();
             else if (V_Key == StringResolver.Lookup(-97448743))
-                intSource = new PaletteGradientSource();
+                V_Source = new PaletteGradientSource();
             else
             {
                 // A key that matches neither built-in is looked up among the presets and loaded
                 // from its file.
-                PresetEntry ci = Presets.ajt(V_Key);
+                PresetEntry preset = Presets.FindByName(V_Key);
 
-                if (ci != null)
-                    intSource = cq_CustomLoad(ci.FullPath, ci.Extension);
+                if (preset != null)
+                    V_Source = cq_CustomLoad(preset.FullPath, preset.Extension);
             }
 
             // An unknown key or a failed load falls back to the analog clock painter, so callers
             // never get null.
-            if (intSource == null)
-                intSource = new AnalogClockPainter();
+            if (V_Source == null)
+                V_Source = new AnalogClockPainter();
         }
 
-        return intSource;
+        return V_Source;
     }
 
     /// <summary>Load a custom source</summary>
@@ -602,8 +602,8 @@ public sealed partial class GradientDocument
 
             else if (string.Compare(ext, StringResolver.Lookup(-97448728), true) == 0)
             {
-                XmlDrawingLayer ii = new XmlDrawingLayer();
-                if (ii.LoadFromFile(path)) return ii;
+                XmlDrawingLayer layer = new XmlDrawingLayer();
+                if (layer.LoadFromFile(path)) return layer;
             }
         }
         catch { }

@@ -55,7 +55,7 @@ public sealed class ColorPalette {
 
 			List<Color> parsed = new List<Color>();
 			foreach (string part in parts) {
-				Color color = ColorTextConverter.wr( part, Color.Empty );
+				Color color = ColorTextConverter.ToColor( part, Color.Empty );
 				if (!color.IsEmpty) {
 					parsed.Add( color );
 				}
@@ -77,7 +77,7 @@ public sealed class ColorPalette {
 
 		string result = string.Empty;
 		foreach (Color color in colors) {
-			result = result + ((result.Length > 0) ? StringResolver.Lookup( -97435907 ) : string.Empty) + ColorTextConverter.wr( color, true );
+			result = result + ((result.Length > 0) ? StringResolver.Lookup( -97435907 ) : string.Empty) + ColorTextConverter.FromColor( color, true );
 		}
 		return result;
 	}

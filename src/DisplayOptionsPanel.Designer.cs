@@ -76,18 +76,18 @@ sealed partial class DisplayOptionsPanel {
 			// 
 			// rangeEditor
 			// 
-			this.rangeEditor.aen(System.Windows.Forms.Border3DStyle.Flat);
-			this.rangeEditor.aen(false);
+			this.rangeEditor.SetBorderStyle(System.Windows.Forms.Border3DStyle.Flat);
+			this.rangeEditor.SetLocked(false);
 			this.rangeEditor.Location = new System.Drawing.Point(80, 81);
 			this.rangeEditor.Margin = new System.Windows.Forms.Padding(2);
 			this.rangeEditor.Name = StringResolver.Lookup(-97441039);
-			this.rangeEditor.aeo(false);
-			this.rangeEditor.aeo((System.Drawing.RectangleF)resources.GetObject(StringResolver.Lookup(-97442531)));
-			this.rangeEditor.aen((System.Drawing.RectangleF)resources.GetObject(StringResolver.Lookup(-97442559)));
-			this.rangeEditor.aep((System.Drawing.RectangleF)resources.GetObject(StringResolver.Lookup(-97442523)));
-			this.rangeEditor.aep(false);
+			this.rangeEditor.SetShowImage(false);
+			this.rangeEditor.SetImageRectangle((System.Drawing.RectangleF)resources.GetObject(StringResolver.Lookup(-97442531)));
+			this.rangeEditor.SetMinimumCrop((System.Drawing.RectangleF)resources.GetObject(StringResolver.Lookup(-97442559)));
+			this.rangeEditor.SetCropRectangle((System.Drawing.RectangleF)resources.GetObject(StringResolver.Lookup(-97442523)));
+			this.rangeEditor.SetKeepRatio(false);
 			this.rangeEditor.Size = new System.Drawing.Size(163, 68);
-			this.rangeEditor.aen(System.Drawing.SystemColors.ControlDark);
+			this.rangeEditor.SetFrameColor(System.Drawing.SystemColors.ControlDark);
 			this.rangeEditor.TabIndex = 6;
 			// 
 			// reversedCheckBox
@@ -131,10 +131,10 @@ sealed partial class DisplayOptionsPanel {
 			// 
 			// colorButton
 			// 
-			this.colorButton.uk(System.Windows.Forms.Border3DStyle.Flat);
+			this.colorButton.SetBorderStyle(System.Windows.Forms.Border3DStyle.Flat);
 			this.colorButton.Location = new System.Drawing.Point(80, 53);
 			this.colorButton.Name = StringResolver.Lookup(-97442932);
-			this.colorButton.abz(System.Drawing.Color.Black);
+			this.colorButton.SelectedColor(System.Drawing.Color.Black);
 			this.colorButton.Size = new System.Drawing.Size(60, 22);
 			this.colorButton.TabIndex = 3;
 			// 

@@ -17,7 +17,7 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 		colorButton.AddColorChanged( new EventHandler( ColorButton_ColorChanged ) );
 		reversedCheckBox.CheckedChanged += new EventHandler( ReversedCheckBox_CheckedChanged );
 		sourceComboBox.SelectedIndexChanged += new EventHandler( SourceComboBox_SelectedIndexChanged );
-		rangeEditor.aen( new EventHandler( RangeEditor_RangeChanged ) );
+		rangeEditor.AddCropChanged( new EventHandler( RangeEditor_RangeChanged ) );
 		rangeEditor.MouseClick += new MouseEventHandler( RangeEditor_MouseClick );
 		rangeButton.Click += new EventHandler( RangeButton_Click );
 
@@ -32,11 +32,11 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 		}
 		busy = true;
 
-		enabledCheckBox.Checked = settings.ahj();
-		optionsGroupBox.Enabled = settings.ahj();
+		enabledCheckBox.Checked = settings.IsEnabled();
+		optionsGroupBox.Enabled = settings.IsEnabled();
 
 		// Only the first gradient colour is edited here.
-		colorButton.abz( document.Colors[0] );
+		colorButton.SelectedColor( document.Colors[0] );
 		reversedCheckBox.Checked = document.Reversed;
 
 		// Cleared before sources and range are refreshed. Those refreshes still run under busy, so
@@ -65,7 +65,7 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 		}
 		busy = true;
 
-		settings.ei( enabledCheckBox.Checked );
+		settings.SetEnabled( enabledCheckBox.Checked );
 		MarkChanged();
 		optionsGroupBox.Enabled = enabledCheckBox.Checked;
 
@@ -94,7 +94,7 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 		}
 		busy = true;
 
-		document.Colors[0] = colorButton.abz();
+		document.Colors[0] = colorButton.SelectedColor();
 		MarkChanged();
 
 		busy = false;
@@ -121,10 +121,10 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 		// Rectangle fields are reused: Left→Minimum, Top→Maximum, Right→StartRatio,
 		// Bottom→EndRatio. Right is X + Width, so with Minimum 0.1 and a width of 0.5 from
 		// UpdateRangeEditor it gives back StartRatio 0.6.
-		document.Minimum = rangeEditor.aep().Left;
-		document.Maximum = rangeEditor.aep().Top;
-		document.StartRatio = rangeEditor.aep().Right;
-		document.EndRatio = rangeEditor.aep().Bottom;
+		document.Minimum = rangeEditor.GetCropRectangle().Left;
+		document.Maximum = rangeEditor.GetCropRectangle().Top;
+		document.StartRatio = rangeEditor.GetCropRectangle().Right;
+		document.EndRatio = rangeEditor.GetCropRectangle().Bottom;
 		MarkChanged();
 
 		busy = false;
@@ -142,11 +142,11 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 	/// </summary>
 	void RangeButton_Click( object sender, EventArgs e ) {
 		RectangleDialog dialog = new RectangleDialog();
-		dialog.gc( rangeEditor.aep() );
+		dialog.SetRectangle( rangeEditor.GetCropRectangle() );
 		if (dialog.ShowDialog() != DialogResult.OK) {
 			return;
 		}
-		rangeEditor.aep( dialog.ahn() );
+		rangeEditor.SetCropRectangle( dialog.GetRectangle() );
 		// Called directly so the document takes the dialog's rectangle and the panel is marked
 		// changed.
 		RangeEditor_RangeChanged( this, null );
@@ -172,13 +172,13 @@ public sealed partial class DisplayOptionsPanel : EditorControl, IBorderPanel {
 	private void UpdateRangeEditor() {
 		Rectangle screen = Screen.PrimaryScreen.Bounds;
 		// 32 pixels of the primary screen as a fraction of its size, e.g. 32/1920 ≈ 0.0167 across.
-		rangeEditor.aen( new RectangleF( 0f, 0f, 32f / screen.Width, 32f / screen.Height ) );
+		rangeEditor.SetMinimumCrop( new RectangleF( 0f, 0f, 32f / screen.Width, 32f / screen.Height ) );
 		// Coordinates are normalized to the 0..1 unit square.
-		rangeEditor.aeo( new RectangleF( 0f, 0f, 1f, 1f ) );
-		rangeEditor.aep( new RectangleF( (float)document.Minimum, (float)document.Maximum,
+		rangeEditor.SetImageRectangle( new RectangleF( 0f, 0f, 1f, 1f ) );
+		rangeEditor.SetCropRectangle( new RectangleF( (float)document.Minimum, (float)document.Maximum,
 			(float)(document.StartRatio - document.Minimum), (float)(document.EndRatio - document.Maximum) ) );
-		rangeEditor.aeo( true );
-		rangeEditor.aep( false );
+		rangeEditor.SetShowImage( true );
+		rangeEditor.SetKeepRatio( false );
 
 		this.SuspendLayout();
 		// Keeps the gap to the button while the editor takes the screen's aspect ratio. Example:

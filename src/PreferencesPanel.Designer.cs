@@ -57,10 +57,10 @@ sealed partial class PreferencesPanel {
 			// 
 			// textColorButton
 			// 
-			this.textColorButton.uk(System.Windows.Forms.Border3DStyle.SunkenOuter);
+			this.textColorButton.SetBorderStyle(System.Windows.Forms.Border3DStyle.SunkenOuter);
 			this.textColorButton.Location = new System.Drawing.Point(146, 53);
 			this.textColorButton.Name = StringResolver.Lookup(-97437220);
-			this.textColorButton.abz(System.Drawing.Color.Black);
+			this.textColorButton.SelectedColor(System.Drawing.Color.Black);
 			this.textColorButton.Size = new System.Drawing.Size(60, 21);
 			this.textColorButton.TabIndex = 4;
 			this.textColorButton.Text = StringResolver.Lookup(-97437358);
@@ -98,10 +98,10 @@ sealed partial class PreferencesPanel {
 			// 
 			// backColorButton
 			// 
-			this.backColorButton.uk(System.Windows.Forms.Border3DStyle.SunkenOuter);
+			this.backColorButton.SetBorderStyle(System.Windows.Forms.Border3DStyle.SunkenOuter);
 			this.backColorButton.Location = new System.Drawing.Point(80, 53);
 			this.backColorButton.Name = StringResolver.Lookup(-97437664);
-			this.backColorButton.abz(System.Drawing.Color.Black);
+			this.backColorButton.SelectedColor(System.Drawing.Color.Black);
 			this.backColorButton.Size = new System.Drawing.Size(60, 21);
 			this.backColorButton.TabIndex = 3;
 			this.backColorButton.Text = StringResolver.Lookup(-97437358);

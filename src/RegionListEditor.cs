@@ -56,7 +56,7 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         tlap.Renderer = new CustomToolStripRenderer();
 
         mnuAddClear.Click += new EventHandler(cw_AddClear);
-        mnuAddClosed.Click += new EventHandler(cw_Addclosed);
+        mnuAddClosed.Click += new EventHandler(cw_AddClosed);
         mnuAddEdit.Click += new EventHandler(cw_AddEdit);
         mnuAddImage.Click += new EventHandler(cw_AddCopy);
 
@@ -208,8 +208,8 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         if (V_Initializing) return;
 
         V_Initializing = true;
-        chkUse.Checked = V_Editor.ahj();
-        pnlMain.Enabled = V_Editor.ahj();
+        chkUse.Checked = V_Editor.IsEnabled();
+        pnlMain.Enabled = V_Editor.IsEnabled();
 
         SetChanged(false);
         cw_UpdateDescription();
@@ -248,7 +248,7 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         if (V_Initializing) return;
 
         V_Initializing = true;
-        V_Editor.ei(chkUse.Checked);
+        V_Editor.SetEnabled(chkUse.Checked);
         MarkChanged();
 
         pnlMain.Enabled = chkUse.Checked;
@@ -261,20 +261,20 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
     private void cw_AddClear(object sender, EventArgs e)
     {
         RegionEntry sp = new RegionEntry();
-        // The three add handlers differ only in gh (0, 1 or 2); all of them start with the box
+        // The three add handlers differ only in Type (0, 1 or 2); all of them start with the box
         // from 0.2 to 0.8.
-        sp.gh = 0;
-        sp.gi = 0.2;
-        sp.gj = 0.2;
-        sp.gk = 0.8;
-        sp.gl = 0.8;
+        sp.Type = 0;
+        sp.X1 = 0.2;
+        sp.Y1 = 0.2;
+        sp.X2 = 0.8;
+        sp.Y2 = 0.8;
 
         // A cancelled dialog adds nothing.
         if (!cw_Edit(ref sp)) return;
 
         // The list is rebuilt from V_Items after the add, so the control always follows the data
         // order.
-        V_Items.gt.Add(sp);
+        V_Items.Regions.Add(sp);
         MarkChanged();
         cw_UpdateDescription();
     }
@@ -282,18 +282,18 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
     /// <summary>Add a region of the second type</summary>
     /// <param name="sender">Sender of the event</param>
     /// <param name="e">Event arguments</param>
-    private void cw_Addclosed(object sender, EventArgs e)
+    private void cw_AddClosed(object sender, EventArgs e)
     {
         RegionEntry sp = new RegionEntry();
-        sp.gh = 1;
-        sp.gi = 0.2;
-        sp.gj = 0.2;
-        sp.gk = 0.8;
-        sp.gl = 0.8;
+        sp.Type = 1;
+        sp.X1 = 0.2;
+        sp.Y1 = 0.2;
+        sp.X2 = 0.8;
+        sp.Y2 = 0.8;
 
         if (!cw_Edit(ref sp)) return;
 
-        V_Items.gt.Add(sp);
+        V_Items.Regions.Add(sp);
         MarkChanged();
         cw_UpdateDescription();
     }
@@ -304,15 +304,15 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
     private void cw_AddEdit(object sender, EventArgs e)
     {
         RegionEntry sp = new RegionEntry();
-        sp.gh = 2;
-        sp.gi = 0.2;
-        sp.gj = 0.2;
-        sp.gk = 0.8;
-        sp.gl = 0.8;
+        sp.Type = 2;
+        sp.X1 = 0.2;
+        sp.Y1 = 0.2;
+        sp.X2 = 0.8;
+        sp.Y2 = 0.8;
 
         if (!cw_Edit(ref sp)) return;
 
-        V_Items.gt.Add(sp);
+        V_Items.Regions.Add(sp);
         MarkChanged();
         cw_UpdateDescription();
     }
@@ -329,10 +329,10 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         string newname = Localization.TextResources.Text2(StringResolver.Lookup(-97448895), StringResolver.Lookup(-97448807));
         // The new entry copies the selected one through its text form, so later edits to either do
         // not touch the other.
-        newsp.gr(sp.ToString());
-        newsp.gg = newname + StringResolver.Lookup(-97436275) + RegionListItem.aci(sp);
+        newsp.FromString(sp.ToString());
+        newsp.Name = newname + StringResolver.Lookup(-97436275) + RegionListItem.aci(sp);
 
-        V_Items.gt.Add(newsp);
+        V_Items.Regions.Add(newsp);
         MarkChanged();
         cw_UpdateDescription();
     }
@@ -360,10 +360,10 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         int sel = lstItem.SelectedIndex;
 
         // A missing selection or an index past the data list does nothing.
-        if (sel < 0 || sel >= V_Items.gt.Count) return;
+        if (sel < 0 || sel >= V_Items.Regions.Count) return;
 
         // Data and list are removed at the same index, which keeps them in step without a rebuild.
-        V_Items.gt.RemoveAt(sel);
+        V_Items.Regions.RemoveAt(sel);
         lstItem.Items.RemoveAt(sel);
         MarkChanged();
 
@@ -385,9 +385,9 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
 
         // Up is done by moving the item above down one place, in the data and then in the list in
         // the same way.
-        RegionEntry sp = V_Items.gt[sel - 1];
-        V_Items.gt.RemoveAt(sel - 1);
-        V_Items.gt.Insert(sel, sp);
+        RegionEntry sp = V_Items.Regions[sel - 1];
+        V_Items.Regions.RemoveAt(sel - 1);
+        V_Items.Regions.Insert(sel, sp);
         MarkChanged();
 
         RegionListItem item = (RegionListItem)lstItem.Items[sel - 1];
@@ -406,9 +406,9 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         // The last item cannot move down.
         if (sel < 0 || sel + 1 >= lstItem.Items.Count) return;
 
-        RegionEntry sp = V_Items.gt[sel];
-        V_Items.gt.RemoveAt(sel);
-        V_Items.gt.Insert(sel + 1, sp);
+        RegionEntry sp = V_Items.Regions[sel];
+        V_Items.Regions.RemoveAt(sel);
+        V_Items.Regions.Insert(sel + 1, sp);
         MarkChanged();
 
         RegionListItem item = (RegionListItem)lstItem.Items[sel];
@@ -434,7 +434,7 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         lstItem.BeginUpdate();
         lstItem.Items.Clear();
 
-        foreach (RegionEntry sp in V_Items.gt)
+        foreach (RegionEntry sp in V_Items.Regions)
             lstItem.Items.Add(new RegionListItem(sp));
 
         if (lstItem.Items.Count > 0)
@@ -458,9 +458,9 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
 
         // Corners may be stored in either order, so the rectangle uses the smaller corner and
         // absolute sizes.
-        RectangleF R = new RectangleF((float)Math.Min(portion.gi, portion.gk), (float)Math.Min(portion.gj, portion.gl), (float)Math.Abs(portion.gk - portion.gi), (float)Math.Abs(portion.gl - portion.gj));
+        RectangleF R = new RectangleF((float)Math.Min(portion.X1, portion.X2), (float)Math.Min(portion.Y1, portion.Y2), (float)Math.Abs(portion.X2 - portion.X1), (float)Math.Abs(portion.Y2 - portion.Y1));
         RectangleDialog ccfg = new RectangleDialog();
-        ccfg.gc(R);
+        ccfg.SetRectangle(R);
 
         ccfg.aho().Add(de.ahs());
         ccfg.gc((IDrawable)de.ahr());
@@ -471,12 +471,12 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         // was.
         if (ccfg.ShowDialog() != DialogResult.OK) return false;
 
-        portion.gr(de.ahr().ToString());
+        portion.FromString(de.ahr().ToString());
         // Corners are written back normalised, left and top as the smaller values.
-        portion.gi = ccfg.ahn().Left;
-        portion.gj = ccfg.ahn().Top;
-        portion.gk = ccfg.ahn().Right;
-        portion.gl = ccfg.ahn().Bottom;
+        portion.X1 = ccfg.GetRectangle().Left;
+        portion.Y1 = ccfg.GetRectangle().Top;
+        portion.X2 = ccfg.GetRectangle().Right;
+        portion.Y2 = ccfg.GetRectangle().Bottom;
         return true;
     }
 
@@ -491,7 +491,7 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         public RegionListItem(RegionEntry region)
         {
             Region = region;
-            this.aci();
+            this.UpdateItemInfo();
         }
     }
 }
