@@ -116,13 +116,13 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         lstItem.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         lstItem.DrawMode = DrawMode.OwnerDrawFixed;
         lstItem.FormattingEnabled = true;
-        lstItem.eu(16);
+        lstItem.SetIndentSize(16);
         lstItem.ItemHeight = 16;
         lstItem.IntegralHeight = false;
         lstItem.Location = new Point(13, 52);
         lstItem.Name = StringResolver.Lookup(-97447607);
-        lstItem.eu((OwnerDrawListBox.ListBoxItemBase)null);
-        lstItem.eu(false);
+        lstItem.SetSelectedItem(null);
+        lstItem.SetShowTreeLines(false);
         lstItem.Size = new Size(349, 198);
         lstItem.TabIndex = 11;
         tlap.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
@@ -322,9 +322,9 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
     /// <param name="e">Event arguments</param>
     private void cw_AddCopy(object sender, EventArgs e)
     {
-        if (lstItem.ahm() == null) return;
+        if (lstItem.GetSelectedItem() == null) return;
 
-        RegionEntry sp = (lstItem.ahm() as RegionListItem).Region;
+        RegionEntry sp = (lstItem.GetSelectedItem() as RegionListItem).Region;
         RegionEntry newsp = new RegionEntry();
         string newname = Localization.TextResources.Text2(StringResolver.Lookup(-97448895), StringResolver.Lookup(-97448807));
         // The new entry copies the selected one through its text form, so later edits to either do
@@ -342,9 +342,9 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
     /// <param name="e">Event arguments</param>
     private void cw_EditSelected(object sender, EventArgs e)
     {
-        if (lstItem.ahm() == null) return;
+        if (lstItem.GetSelectedItem() == null) return;
 
-        RegionEntry sp = (lstItem.ahm() as RegionListItem).Region;
+        RegionEntry sp = (lstItem.GetSelectedItem() as RegionListItem).Region;
 
         if (!cw_Edit(ref sp)) return;
 
