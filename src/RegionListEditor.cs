@@ -454,7 +454,7 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
     private bool cw_Edit(ref RegionEntry portion)
     {
         RegionEditorHost de = new RegionEditorHost();
-        de.hj(portion);
+        de.SetShape(portion);
 
         // Corners may be stored in either order, so the rectangle uses the smaller corner and
         // absolute sizes.
@@ -462,16 +462,16 @@ public sealed partial class RegionListEditor : EditorControl, IBorderPanel
         RectangleDialog ccfg = new RectangleDialog();
         ccfg.SetRectangle(R);
 
-        ccfg.aho().Add(de.ahs());
-        ccfg.gc((IDrawable)de.ahr());
-        // The editing area is the unit square, matching the 0..1 coordinates stored in the region.
-        ccfg.ahq().aen(new RectangleF(0f, 0f, 1f, 1f));
+        ccfg.GetControlTracker().Add(de.GetGroupAppearance());
+        ccfg.SetRectPainter((IDrawable)de.GetShape());
+        // The smallest rectangle the tracker allows is the unit square.
+        ccfg.GetRectTracker().SetRectMin(new RectangleF(0f, 0f, 1f, 1f));
 
         // Nothing is written back unless the dialog returns OK, so Cancel leaves the region as it
         // was.
         if (ccfg.ShowDialog() != DialogResult.OK) return false;
 
-        portion.FromString(de.ahr().ToString());
+        portion.FromString(de.GetShape().ToString());
         // Corners are written back normalised, left and top as the smaller values.
         portion.X1 = ccfg.GetRectangle().Left;
         portion.Y1 = ccfg.GetRectangle().Top;
