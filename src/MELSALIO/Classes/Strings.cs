@@ -171,30 +171,25 @@ namespace MELSALIO.Classes
 					return oDefValue;
 				}
 
-				string sTemp1 = oValues[0];
-
-				string sTemp2 = oValues[1];
-				double dTemp2 = 0.0;
-				if (!double.TryParse(sTemp2, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out dTemp2))
+				double dSize = 0.0;
+				if (!double.TryParse(oValues[1], NumberStyles.Number, NumberFormatInfo.InvariantInfo, out dSize))
 				{
 					return oDefValue;
 				}
 
-				string sTemp3 = oValues[2];
-				int nTemp3 = 0;
-				if (!int.TryParse(sTemp3, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out nTemp3))
+				int nStyle = 0;
+				if (!int.TryParse(oValues[2], NumberStyles.Number, NumberFormatInfo.InvariantInfo, out nStyle))
 				{
 					return oDefValue;
 				}
 
-				string sTemp4 = oValues[3];
-				int nTemp4 = 0;
-				if (!int.TryParse(sTemp4, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out nTemp4))
+				int nUnit = 0;
+				if (!int.TryParse(oValues[3], NumberStyles.Number, NumberFormatInfo.InvariantInfo, out nUnit))
 				{
 					return oDefValue;
 				}
 
-				return new Font(sTemp1, (float)dTemp2, (FontStyle)nTemp3, (GraphicsUnit)nTemp4);
+				return new Font(oValues[0], (float)dSize, (FontStyle)nStyle, (GraphicsUnit)nUnit);
 			}
 			catch
 			{

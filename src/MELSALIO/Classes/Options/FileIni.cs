@@ -89,11 +89,11 @@ namespace MELSALIO.Classes.Options
 				{
 					// The header name is the text between the first '[' and the first ']'. Lines
 					// matching neither form, and empty headers, are ignored.
-					int p0 = sLine.IndexOf('[');
-					int p1 = sLine.IndexOf(']');
-					if ((p1 - p0 > 0) && (p1 >= 0) && (p0 >= 0))
+					int nOpen = sLine.IndexOf('[');
+					int nClose = sLine.IndexOf(']');
+					if ((nClose - nOpen > 0) && (nClose >= 0) && (nOpen >= 0))
 					{
-						string sGroup = sLine.Substring(p0 + 1, p1 - p0 - 1).Trim();
+						string sGroup = sLine.Substring(nOpen + 1, nClose - nOpen - 1).Trim();
 						if (string.IsNullOrEmpty(sGroup) == false)
 						{
 							// A new group starts only once the current one has values. "[A]",
@@ -174,12 +174,12 @@ namespace MELSALIO.Classes.Options
 					// trimmed, and an empty side rejects the line.
 					int nPos = s.IndexOf('=');
 					if (nPos < 0) return false;
-					string sTmp1 = s.Substring(0, nPos).Trim();
-					string sTmp2 = s.Substring(nPos + 1).Trim();
-					if ((string.IsNullOrEmpty(sTmp1) == true) || (string.IsNullOrEmpty(sTmp2) == true))
+					string sName = s.Substring(0, nPos).Trim();
+					string sValue = s.Substring(nPos + 1).Trim();
+					if ((string.IsNullOrEmpty(sName) == true) || (string.IsNullOrEmpty(sValue) == true))
 						return false;
-					Name = sTmp1;
-					Value = sTmp2;
+					Name = sName;
+					Value = sValue;
 					return true;
 				}
 				catch { }
