@@ -97,7 +97,7 @@ namespace MELSALIO.Classes
 		{
 			if (string.IsNullOrEmpty(sValue))
 			{
-				return oDefValue; ;
+				return oDefValue;
 			}
 
 			string[] oStrs = sValue.Split('|');
@@ -128,7 +128,7 @@ namespace MELSALIO.Classes
 		{
 			if (string.IsNullOrEmpty(sValue))
 			{
-				return oDefValue; ;
+				return oDefValue;
 			}
 
 			string[] oStrs = sValue.Split('|');
