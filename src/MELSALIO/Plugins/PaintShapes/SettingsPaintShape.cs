@@ -27,9 +27,9 @@ namespace MELSALIO.Plugins.PaintShapes
 		public				double			Y1						= 0;
 		public				double			X2						= 1;
 		public				double			Y2						= 1;
-		public				int				PenType					= 1;
+		public				int				PenType					= (int)Paint.PenStyles.Rect1;
 		public				Color			PenColor				= Color.Black;
-		public				int				BrushType				= 1;
+		public				int				BrushType				= (int)Paint.BrushStyles.Solid;
 		public				Color			BrushColor1				= Color.White;
 		public				Color			BrushColor2				= Color.Transparent;
 
